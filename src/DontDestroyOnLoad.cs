@@ -1,0 +1,32 @@
+using UnityEngine;
+
+public class DontDestroyOnLoad : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+        // Runs every frame: outside these two scenes the object destroys itself.
+        if (Application.loadedLevelName != "DiagnoseScene" && Application.loadedLevelName != "MailScene") {
+            DestroyImmediate(gameObject);
+        }
+        else {
+            DontDestroyOnLoad(gameObject);
+        }
+        // In MailScene, only this object keeps the "audio" tag, so duplicate audio objects brought
+        // in are removed.
+        if (Application.loadedLevelName == "MailScene") {
+            GameObject[] audios = GameObject.FindGameObjectsWithTag("audio");
+            foreach (GameObject obj in audios) {
+                if (obj != gameObject) {
+                    DestroyImmediate(obj);
+                }
+            }       
+            // reset volume in case it was changed on a previous level
+            GameObject.Find("Audio Controller").GetComponent<AudioController>().SetInitialVolumes();
+        }
+	}
+}

@@ -1,0 +1,124 @@
+using Extentions;
+using UnityEngine;
+using UnityEngine.UI;
+using CoreValues;
+
+public class NewAllowPlayerInput : MonoBehaviour
+{
+    private string message;
+
+    private bool playerFinishedInput;
+    private bool allowInput;
+
+    private bool finishedMessage;
+
+
+    private GameObject bed;
+
+    public GameObject textInput; //the game object for the player to input at the in-game computer
+
+    public bool inTreatmentRoom;
+    public bool inEmail;
+
+
+    public bool intro;
+    private bool introNameGiven;
+    private bool teoHackLevel;
+
+  
+
+    private int level;
+    private void Awake()
+    {
+        
+        level = GameObject.Find("Player Stats").GetComponent<PlayerStats>().level;
+
+
+    }
+
+    void Start()
+    {
+      
+        // ">" is the prompt. The message, prompt included, is what gets sent to the console.
+        message += ">";
+       
+    }
+
+    void Update()
+    {
+        if (ValueManager.MenuOpen == false)
+        {
+            gameObject.GetComponent<Text>().text = message;
+
+            // Backspace can delete the prompt; this puts it back on the next frame.
+            if (message.Length == 0)
+            {
+                message += ">";
+            }
+
+            if (inTreatmentRoom == false && playerFinishedInput == false)
+            {
+                foreach (char c in Input.inputString)
+                {
+                    playerEnterName(c);
+
+
+                }
+            }
+        }
+
+
+    }
+
+    private void playerEnterName(char c)
+    {
+
+        //cancel this command if the player wants to access the main console while running one of the preliminary tasks
+
+        if (intro == true && c == '/')
+        {
+            return;
+        }
+        if (c == '\b')
+        {
+            if (message.Length != 0)
+            {
+                message = message.Substring(0, message.Length - 1);
+            }
+        }
+
+        else if (c == '\n' || (c == '\r' && (playerFinishedInput == false) && message.Length != 0))
+        {
+            if (inEmail == true)
+            {
+                EnterMessage(message);
+            }
+        }
+
+        else
+        {
+            message += c;
+        }
+       
+
+
+    }
+
+    public string GetMessage()
+    {
+        return message;
+    }
+
+    public void EnterMessage(string messageToSearch)
+    {
+        GetComponent<NewEmailConsole>().searchPlayerInput(messageToSearch);
+
+        // Resets the line and calls Start to put the ">" prompt back.
+        message = string.Empty;
+
+        Start();
+
+
+    }
+
+}

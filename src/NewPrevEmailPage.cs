@@ -1,0 +1,13 @@
+using UnityEngine;
+
+/// <summary>
+/// Forwards a button click to the inbox paging.
+/// </summary>
+public class NewPrevEmailPage : MonoBehaviour {
+
+	public NewAssignEmailsToSlots assignEmails;
+
+	public void OnClick () {
+		assignEmails.prevPage();
+    }
+}

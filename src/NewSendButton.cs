@@ -1,0 +1,14 @@
+using UnityEngine;
+
+/// <summary>
+/// Passes the current typed text straight back to the same input component to be entered.
+/// </summary>
+public class NewSendButton : MonoBehaviour {
+
+	public NewAllowPlayerInput playerInput;
+
+	public void OnClick () {
+		string stringEntered = playerInput.GetMessage ();
+		playerInput.EnterMessage (stringEntered);
+    }
+}

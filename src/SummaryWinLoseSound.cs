@@ -1,0 +1,41 @@
+using UnityEngine;
+using System.Linq.Expressions;
+using CoreValues;
+
+/// <summary>
+/// Plays the pass or fail sound once, when the status text first shows up.
+/// </summary>
+public class SummaryWinLoseSound : MonoBehaviour 
+{
+	public AudioClip pass;
+	public AudioClip fail;
+	bool played;
+
+	// Use this for initialization
+	void Start () 
+	{
+
+	
+	}
+	
+	// Update is called once per frame
+	void Update () 
+	{
+		string check = GetComponent<TextMesh>().text;
+		string str = GetComponent<AutoType>().message;
+
+
+		// played is never reset, so at most one sound plays for this object's life.
+		if(check.Length > 0 && str == ("Status: Pass") && !played)
+		{
+			audio.PlayOneShot(pass);
+			played = true;
+		}
+
+		if(check.Length > 0 && str == ("Status: Fail") && !played)
+		{
+			audio.PlayOneShot(fail);
+			played = true;
+		}
+	}
+}
