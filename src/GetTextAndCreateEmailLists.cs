@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using Extentions;
 using CoreValues;
 using System.Collections.Generic;
 

@@ -56,6 +56,8 @@ public class LaserMovement : MonoBehaviour
 	// Update is called once per frame
 	void Update () 
     {         
+        // A left click in the room unlocks the laser, except while the diagnosis guide is open.
+        if (Input.GetMouseButtonDown(0) && !GameObject.Find("Diagnosis Guide").GetComponent<NewShowDiagGuideInTreatmentRoom>().onDiagnosisGuide) locked = false;
         if (locked == true || CoreValues.ValueManager.MenuOpen) //if laser is locked or a menu is open
         {
             //Move laser to bed position

@@ -1,4 +1,3 @@
-using Extentions;
 using UnityEngine;
 using UnityEngine.UI;
 using CoreValues;
@@ -56,7 +55,7 @@ public class NewAllowPlayerInput : MonoBehaviour
                 message += ">";
             }
 
-            if (inTreatmentRoom == false && playerFinishedInput == false)
+            if (playerFinishedInput == false)
             {
                 foreach (char c in Input.inputString)
                 {
@@ -93,6 +92,8 @@ public class NewAllowPlayerInput : MonoBehaviour
             {
                 EnterMessage(message);
             }
+            else if (inTreatmentRoom == true && message.Length > 1) { GetComponent<GetPlayerInputRegex>().searchPlayerInput(message); message = string.Empty; Start(); }
+            else if (intro == true) { EnterLogin(message.TrimStart('>').Trim()); message = string.Empty; Start(); }
         }
 
         else
@@ -102,6 +103,20 @@ public class NewAllowPlayerInput : MonoBehaviour
        
 
 
+    }
+
+    /// <summary>
+    /// Login: the first line is the player's name, the next the answer, save or leave, to the
+    /// security question. Anything else is refused in the "error" text.
+    /// </summary>
+    private void EnterLogin(string answer)
+    {
+        PlayerStats playerStats = GameObject.Find("Player Stats").GetComponent<PlayerStats>();
+        IntroSceneText introScene = GameObject.Find("intro").GetComponent<IntroSceneText>();
+        if (introNameGiven == false && answer.Length == 0) GameObject.Find("error").GetComponent<TextMesh>().text = "Please enter a name";
+        else if (introNameGiven == false) { playerStats.playerName = answer; introNameGiven = true; introScene.LoadingScreen(); }
+        else if (answer.ToLower() == "save" || answer.ToLower() == "leave") { playerStats.initialChoiceWasSave = answer.ToLower() == "save"; introScene.LoadingScreen2(); }
+        else GameObject.Find("error").GetComponent<TextMesh>().text = "Please answer save or leave";
     }
 
     public string GetMessage()

@@ -36,7 +36,7 @@ public class PlayerStats : MonoBehaviour {
 	public List<string> tempAnsweredEmailBodies = new List<string>();
 
     //-----COMPUTER STATS-----//
-	public double bedMovementSpeed;	
+	public float bedMovementSpeed;	
 	public float scannerSpeed;
 	public float scannerNoise;
 	public float scanNoiseCopy;

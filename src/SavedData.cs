@@ -9,7 +9,7 @@ public class SavedData {
     // Player Stats
     string playerName;
     bool initialSaveChoice;
-    double bedMovementSpeed;
+    float bedMovementSpeed;
     float scannerSpeed;
     float scannerNoise;
     float scanRate;

@@ -3,7 +3,7 @@ public class ShowDiseaseOnScreen : MonoBehaviour
 {
     //script attached to the disease objects in the diagnosis guide drop down menu
     public int diseaseIndex;
-    public DiseaseController diseases;
+    public NewDiseaseController diseases;
 
 	// Use this for initialization
 	void Start () 
@@ -19,6 +19,6 @@ public class ShowDiseaseOnScreen : MonoBehaviour
     public void OnMouseDown()
     {
         // The disease index chooses the entry that DiseaseController passes to ShowDiseaseInfo.
-        diseases.GetComponent<DiseaseController>().PassToShowDiseaseInfo(diseaseIndex);
+        diseases.GetComponent<NewDiseaseController>().PassToShowDiseaseInfo(diseaseIndex);
     }
 }

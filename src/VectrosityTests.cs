@@ -1,5 +1,6 @@
 using System;
 using UnityEngine;
+using Vectrosity;
 
 /// <summary>
 /// Outlines this object's mesh bounds with a screen-space line, either drawn at once or traced out
