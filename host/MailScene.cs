@@ -84,7 +84,8 @@ namespace Host
             replies.chatArea = Label("chat");
             Make("send").AddComponent<NewSendButton>().playerInput = input;
 
-            GameObject guidePanel = Guide(false, false);
+            GameObject guidePanel = Make("guide panel");
+            guidePanel.AddComponent<NewShowDiseaseInfo>();
             GameObject loading = Make("loading screen");
             LoadingScreen loadingScreen = loading.AddComponent<LoadingScreen>();
             loadingScreen.canvas = Make("loading canvas", loading);
