@@ -80,6 +80,9 @@ namespace Host
                 tabs[i].diagramAnimator = diagram;
                 tabs[i].diseaseButtonText = tabNames[i];
                 tabs[i].helpButtonText = helpNames[i];
+                NewHighlightDiagButton highlight = tabObjects[i].GetComponent<NewHighlightDiagButton>();
+                NewCaptureDiseaseText tab = tabs[i];
+                tabObjects[i].AddComponent<ButtonClick>().listeners = () => { highlight.OnClick(); tab.ShowDiseaseInfo(); };
             }
             for (int i = 0; i < 3; i++)
                 tabObjects[i].GetComponent<NewHighlightDiagButton>().otherButtons = new[] { tabObjects[(i + 1) % 3], tabObjects[(i + 2) % 3] };
@@ -124,6 +127,8 @@ namespace Host
                 show.diseaseIndex = i;
                 show.diseases = controller;
                 show.scrollbar = scrollbar;
+                NewHighlightDiagButton slotHighlight = slot.GetComponent<NewHighlightDiagButton>();
+                slot.AddComponent<ButtonClick>().listeners = () => { show.OnClick(); slotHighlight.OnClick(); };
                 GameObject lockIcon = Make("entry" + i + " lock", slot);
                 label.gameObject.AddComponent<NewShowHideLockButton>().lockButton = lockIcon;
                 if (i == 0)

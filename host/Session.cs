@@ -95,14 +95,19 @@ namespace Host
             return go;
         }
 
-        // A left click: the object's OnMouseDown, or its button's OnClick, with the mouse button
-        // down in the frame that follows.
+        // A left click: the listeners of the object's Button, else its OnMouseDown or OnClick,
+        // with the mouse button down in the frame that follows.
         void Click(string name)
         {
             if (name.Length > 0)
             {
                 GameObject go = Find(name);
-                if (!Engine.Send(go, "OnMouseDown")) Engine.Send(go, "OnClick");
+                ButtonClick button = go.GetComponent<ButtonClick>();
+                if (button != null)
+                {
+                    if (go.GetComponent<UnityEngine.UI.Button>().enabled) button.listeners();
+                }
+                else if (!Engine.Send(go, "OnMouseDown")) Engine.Send(go, "OnClick");
             }
             Engine.Click();
             Run(SettleTime);

@@ -125,13 +125,6 @@ namespace Host
             WMG_Series noisePoints = Make("noise points", graph).AddComponent<WMG_Series>();
             Gate(graph, g => g.isGraph = true);
 
-            GameObject laser = Make(Laser);
-            laser.AddComponent<Collider2D>();
-            LaserMovement laserMovement = laser.AddComponent<LaserMovement>();
-            laserMovement.aim = Make("aim", laser);
-            TeoRoboGuiHack hack = laser.AddComponent<TeoRoboGuiHack>();
-            hack.roboGUIShake = Make("robo gui").AddComponent<RoboGUIShake>();
-
             GameObject spawner = Make("patient spawner");
             spawner.transform.localPosition = new Vector3(-11, 0.5f, 0);
             CurrentPatient currentPatient = spawner.AddComponent<CurrentPatient>();
@@ -175,6 +168,15 @@ namespace Host
                 currentPatient.FSCsquares[i] = colours;
                 if (i > 0) otherSquares[i - 1] = square;
             }
+            // Made after the scanners, so that in the frame of the click that unlocks the laser
+            // they still see it locked and take no scan.
+            GameObject laser = Make(Laser);
+            laser.AddComponent<Collider2D>();
+            LaserMovement laserMovement = laser.AddComponent<LaserMovement>();
+            laserMovement.aim = Make("aim", laser);
+            TeoRoboGuiHack hack = laser.AddComponent<TeoRoboGuiHack>();
+            hack.roboGUIShake = Make("robo gui").AddComponent<RoboGUIShake>();
+
             currentPatient.glucoseScan = glucose.GetComponent<GlucoseScans>();
             currentPatient.guCancerManager = guCancers;
             GameObject[] scannerObjects = { osteo, breast, fsc, glucose };

@@ -92,7 +92,7 @@ public class NewAllowPlayerInput : MonoBehaviour
             {
                 EnterMessage(message);
             }
-            else if (inTreatmentRoom == true && message.Length > 1) { GetComponent<GetPlayerInputRegex>().searchPlayerInput(message); message = string.Empty; Start(); }
+            else if (inTreatmentRoom == true && message.Length > 1) { string line = message; message = string.Empty; Start(); GetComponent<GetPlayerInputRegex>().searchPlayerInput(line); }
             else if (intro == true) { EnterLogin(message.TrimStart('>').Trim()); message = string.Empty; Start(); }
         }
 
