@@ -17,7 +17,14 @@ namespace Host
             string action;
             while ((action = Console.ReadLine()) != null)
             {
-                foreach (string line in session.Do(action)) Console.WriteLine(line);
+                try
+                {
+                    foreach (string line in session.Do(action)) Console.WriteLine(line);
+                }
+                catch (Exception e) when (e is ArgumentException || e is FormatException)
+                {
+                    Console.WriteLine(e.Message);
+                }
             }
         }
     }

@@ -18,7 +18,7 @@ public class ShowDiseaseOnScreen : MonoBehaviour
     //calls the show disease info script to show the pictures and text pertaining to that disease
     public void OnMouseDown()
     {
-        // The disease index chooses the entry that DiseaseController passes to ShowDiseaseInfo.
+        // The disease index chooses the entry that NewDiseaseController passes to NewShowDiseaseInfo.
         diseases.GetComponent<NewDiseaseController>().PassToShowDiseaseInfo(diseaseIndex);
     }
 }
