@@ -42,6 +42,5 @@ namespace Tests
             Assert.Equal(0.3f, Get<AudioSource>("Audio Controller").volume);
             Assert.Equal(0.8f, Get<PlaylistController>("PlaylistController").playlistVolume);
         }
-
     }
 }

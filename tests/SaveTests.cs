@@ -75,6 +75,5 @@ namespace Tests
             Assert.False(Stats.levelSelectUnlocked);
             Assert.Equal(0, Stats.level);
         }
-
     }
 }
