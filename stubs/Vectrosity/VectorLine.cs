@@ -15,7 +15,7 @@ public enum Joins { Weld }
 
 /// <summary>
 /// A screen-space line: its points, and a GameObject named "Vector " + name that stands for it in
-/// the scene (scripts find the lines by those names). No rendering: Draw records what is shown.
+/// the scene (scripts find the lines by those names). Nothing is rendered.
 /// </summary>
 public class VectorLine
 {
@@ -23,7 +23,6 @@ public class VectorLine
     public Vector2[] points2;
 
     private GameObject vectorObject;
-    private Vector2[] drawnPoints = new Vector2[0];
 
     public VectorLine(string name, Vector2[] points, Color color, Material material, float width,
                       LineType lineType, Joins joins)
@@ -45,11 +44,9 @@ public class VectorLine
         System.Array.Copy(newPoints, points2, newPoints.Length);
     }
 
-    /// <summary>Shows the current points. A destroyed line has nothing to draw on.</summary>
+    /// <summary>Shows the current points; nothing is rendered here.</summary>
     public void Draw()
     {
-        if (!vectorObject) return;
-        drawnPoints = (Vector2[])points2.Clone();
     }
 
     /// <summary>Destroys the line's GameObject and clears the caller's reference.</summary>
