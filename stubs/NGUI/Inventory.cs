@@ -54,12 +54,10 @@ public class InvGameItem
     public int itemLevel = 1;
 
     internal readonly int id;
-    internal readonly InvBaseItem baseItem;
 
     public InvGameItem(int id, InvBaseItem item)
     {
         this.id = id;
-        baseItem = item;
     }
 }
 

@@ -2,7 +2,6 @@
 // the built-in components and assets. Nothing is rendered or played; each keeps the state the
 // scripts set and read.
 using System;
-using System.Collections.Generic;
 
 namespace UnityEngine
 {
@@ -127,11 +126,9 @@ namespace UnityEngine
 
     public class Animator : Behaviour
     {
-        private readonly Dictionary<string, bool> bools = new Dictionary<string, bool>();
-        private string state;
         public RuntimeAnimatorController runtimeAnimatorController { get; set; }
-        public void SetBool(string name, bool value) { bools[name] = value; }
-        public void Play(string stateName) { state = stateName; }
+        public void SetBool(string name, bool value) { }
+        public void Play(string stateName) { }
     }
 
     public class Animation : Behaviour
