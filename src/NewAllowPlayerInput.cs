@@ -92,8 +92,20 @@ public class NewAllowPlayerInput : MonoBehaviour
             {
                 EnterMessage(message);
             }
-            else if (inTreatmentRoom == true && message.Length > 1) { string line = message; message = string.Empty; Start(); GetComponent<GetPlayerInputRegex>().searchPlayerInput(line); }
-            else if (intro == true) { EnterLogin(message.TrimStart('>').Trim()); message = string.Empty; Start(); }
+            else if (inTreatmentRoom == true && message.Length > 1 && PatientOnStillBed())
+            {
+                // The line is reset first, so a command that throws can't leave it stuck.
+                string line = message;
+                message = string.Empty;
+                Start();
+                GetComponent<GetPlayerInputRegex>().searchPlayerInput(line);
+            }
+            else if (intro == true)
+            {
+                EnterLogin(message.TrimStart('>').Trim());
+                message = string.Empty;
+                Start();
+            }
         }
 
         else
@@ -113,10 +125,35 @@ public class NewAllowPlayerInput : MonoBehaviour
     {
         PlayerStats playerStats = GameObject.Find("Player Stats").GetComponent<PlayerStats>();
         IntroSceneText introScene = GameObject.Find("intro").GetComponent<IntroSceneText>();
-        if (introNameGiven == false && answer.Length == 0) GameObject.Find("error").GetComponent<TextMesh>().text = "Please enter a name";
-        else if (introNameGiven == false) { playerStats.playerName = answer; introNameGiven = true; introScene.LoadingScreen(); }
-        else if (answer.ToLower() == "save" || answer.ToLower() == "leave") { playerStats.initialChoiceWasSave = answer.ToLower() == "save"; introScene.LoadingScreen2(); }
-        else GameObject.Find("error").GetComponent<TextMesh>().text = "Please answer save or leave";
+        if (introNameGiven == false && answer.Length == 0)
+        {
+            GameObject.Find("error").GetComponent<TextMesh>().text = "Please enter a name";
+        }
+        else if (introNameGiven == false)
+        {
+            playerStats.playerName = answer;
+            introNameGiven = true;
+            introScene.LoadingScreen();
+        }
+        else if (answer.ToLower() == "save" || answer.ToLower() == "leave")
+        {
+            playerStats.initialChoiceWasSave = answer.ToLower() == "save";
+            introScene.LoadingScreen2();
+        }
+        else
+        {
+            GameObject.Find("error").GetComponent<TextMesh>().text = "Please answer save or leave";
+        }
+    }
+
+    /// <summary>
+    /// Room commands are taken only while a patient lies on the bed and it stands still: not
+    /// before the first patient arrives, while the bed moves, or once the day is over.
+    /// </summary>
+    private bool PatientOnStillBed()
+    {
+        BedMovement bedMovement = GetComponent<GetPlayerInputRegex>().bedMovement;
+        return bedMovement.moved == false && bedMovement.patientDiagnosed == false && bedMovement.transform.position.x == bedMovement.onScreen;
     }
 
     public string GetMessage()

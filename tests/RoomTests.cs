@@ -4,7 +4,7 @@ using Xunit;
 
 namespace Tests
 {
-    public class RoomTests : Play
+    public class RoomTests : RoomPlay
     {
         /// <summary>Picks each item by its first four letters, page by page, ending on the last page.</summary>
         void Pick(List<string> items)
@@ -96,6 +96,30 @@ namespace Tests
             Assert.Contains("console status: select conditions separately then type prescribe", Do("oste prescribe"));
             Assert.False(Get<BedMovement>("bed").patientDiagnosed);
             Assert.Equal(2, Get<GetPlayerInputRegex>("console").thisPatientDiagnosis.Count);
+        }
+
+        [Fact]
+        public void CommandsAreTakenOnlyWhileAPatientLiesOnTheStillBed()
+        {
+            Enter(Room, 8);
+            Diagnose();
+            Assert.True(Get<BedMovement>("bed").moved);
+            Do("discharge");
+            Assert.Equal(1, Stats.correctDiagnoses);
+            Assert.Empty(Stats.failedPatients);
+            Assert.Equal(">discharge", Shown("console"));
+            NextPatient();
+            Assert.Equal(2, Stats.dailyPatientsSeen);
+
+            // Enter again hands the kept line to the patient now on the bed.
+            Do("");
+            Assert.True(Get<BedMovement>("bed").patientDiagnosed);
+            Diagnose();
+            Summary();
+            float graded = Stats.correctDiagnoses + Stats.failedPatients.Count;
+            Do("wait 9", "discharge", "1", "prescribe", "wait 3");
+            Assert.Equal(3, Stats.dailyPatientsSeen);
+            Assert.Equal(graded, Stats.correctDiagnoses + Stats.failedPatients.Count);
         }
 
         [Fact]
