@@ -14,14 +14,20 @@ namespace Tests
         {
             List<string> picks = new List<string>(NextPatient().patientConditions);
             if (!right && !picks.Remove("lifestyle advice")) picks.Add("lifestyle advice");
+            Pick(picks);
+            Do(picks.Count == 0 ? "discharge" : "prescribe");
+        }
+
+        /// <summary>Picks each item, whole or by its first four letters, page by page, ending on the last page.</summary>
+        protected void Pick(List<string> items, bool byFourLetters = false)
+        {
             List<List<string>> pages = Get<CreateConsolePages>("Consolebounds").consolePages;
             for (int page = 0; page < pages.Count; page++)
             {
                 if (page > 0) Do("next");
                 foreach (string option in pages[page])
-                    if (picks.Contains(option)) Do(option);
+                    if (items.Contains(option)) Do(byFourLetters ? option.Substring(0, 4) : option);
             }
-            Do(picks.Count == 0 ? "discharge" : "prescribe");
         }
 
         /// <summary>Waits for the end-of-day summary to be typed out.</summary>

@@ -6,18 +6,6 @@ namespace Tests
 {
     public class RoomTests : RoomPlay
     {
-        /// <summary>Picks each item by its first four letters, page by page, ending on the last page.</summary>
-        void Pick(List<string> items)
-        {
-            List<List<string>> pages = Get<CreateConsolePages>("Consolebounds").consolePages;
-            for (int page = 0; page < pages.Count; page++)
-            {
-                if (page > 0) Do("next");
-                foreach (string option in pages[page])
-                    if (items.Contains(option)) Do(option.Substring(0, 4));
-            }
-        }
-
         static Color Colour(string option)
         {
             return Get<TextMesh>(option).color;
@@ -56,19 +44,19 @@ namespace Tests
             Assert.Equal(Color.green, Colour("option1"));
             Assert.Contains("console status: Nothing selected", Do("remove"));
 
-            Pick(first.patientConditions);
+            Pick(first.patientConditions, true);
             Assert.Contains("console status: This is the last screen!", Do("next"));
             Do(first.patientConditions.Count == 0 ? "discharge" : "prescribe");
             Patient second = NextPatient();
             Assert.Equal("conditions", Shown("console title"));
-            Pick(second.patientConditions);
+            Pick(second.patientConditions, true);
             Do(second.patientConditions.Count == 0 ? "discharge" : "prescribe");
             Assert.Equal(2, Stats.correctDiagnoses);
             Assert.Equal(2, Stats.dailyPatientsSeen);
 
             List<string> wrong = new List<string>(NextPatient().patientConditions);
             if (!wrong.Remove("lifestyle advice")) wrong.Add("lifestyle advice");
-            Pick(wrong);
+            Pick(wrong, true);
             Do("prescribe", "wait 1");
             Assert.StartsWith("Warning:", Shown("warning text"));
             Assert.Equal(2, Stats.correctDiagnoses);
@@ -134,7 +122,7 @@ namespace Tests
                 patient = NextPatient();
             }
             List<string> missed = new List<string>(patient.patientConditions);
-            Pick(missed);
+            Pick(missed, true);
             Do("d", "wait 1");
             string warning = Shown("warning text");
             Assert.StartsWith("Warning:You discharged an ill patient! Patient in care!\n", warning);
