@@ -51,7 +51,7 @@ using UnityEngine;
                 playListController.UpdateMasterVolume();
             }
         }
-        // Master audio takes the music volume here, while setVolumes gives it the effect volume.
+        // Master audio takes the music volume, here and in setVolumes.
         if (masterAudio) {
             masterAudio.masterAudioVolume = musicVolumeToSet;
         }
@@ -66,7 +66,7 @@ using UnityEngine;
         }
 
         if (masterAudio) {
-            masterAudio.masterAudioVolume = newFXVolume;
+            masterAudio.masterAudioVolume = newMusicVolume;
         }
 
         // playListController is only set in SetInitialVolumes, so it stays unset when

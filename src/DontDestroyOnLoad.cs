@@ -2,6 +2,10 @@ using UnityEngine;
 
 public class DontDestroyOnLoad : MonoBehaviour {
 
+	// Set once the MailScene work below has run, and cleared in any other scene, so it runs once
+	// each time MailScene is entered.
+	private bool mailSceneSetUp;
+
 	// Use this for initialization
 	void Start () {
 	
@@ -16,9 +20,13 @@ public class DontDestroyOnLoad : MonoBehaviour {
         else {
             DontDestroyOnLoad(gameObject);
         }
-        // In MailScene, only this object keeps the "audio" tag, so duplicate audio objects brought
-        // in are removed.
-        if (Application.loadedLevelName == "MailScene") {
+        // On entering MailScene, only this object keeps the "audio" tag, so duplicate audio objects
+        // brought in are removed.
+        if (Application.loadedLevelName != "MailScene") {
+            mailSceneSetUp = false;
+        }
+        else if (!mailSceneSetUp) {
+            mailSceneSetUp = true;
             GameObject[] audios = GameObject.FindGameObjectsWithTag("audio");
             foreach (GameObject obj in audios) {
                 if (obj != gameObject) {

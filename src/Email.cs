@@ -184,6 +184,7 @@ public class Email
             if (split.Length < 5)
             {
                 Debug.Log("email does not have all the right parts!");
+                body = " ";
             }
 
             else
@@ -342,6 +343,7 @@ public class Email
             if (split.Length < 5)
             {
                 Debug.Log("email does not have all the right parts!");
+                body = " ";
             }
 
             else

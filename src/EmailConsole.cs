@@ -63,11 +63,10 @@ public class EmailConsole : MonoBehaviour
        priorityWord2 = previewEmail.GetComponent<PreviewEmail>().priorityWord2;
         string emailBodyID = previewEmail.GetComponent<PreviewEmail>().prevEmailBody;
 
-        // The priority words are used as regex patterns and matched anywhere in the input. The
-        // input is lowercased but IgnoreCase is not applied, so uppercase letters in a pattern
-        // never match.
-        Regex reOne = new Regex(priorityWord, ignoreCulture);
-        Regex reTwo = new Regex(priorityWord2, ignoreCulture);
+        // The priority words are used as regex patterns and matched anywhere in the input,
+        // ignoring case.
+        Regex reOne = new Regex(priorityWord, options | ignoreCulture);
+        Regex reTwo = new Regex(priorityWord2, options | ignoreCulture);
 
         // The first word is tried first. Replies are tracked by body text, so emails with
         // identical bodies share one replied state.

@@ -82,10 +82,9 @@ public class LoadingScreen : MonoBehaviour
     {
         for (int i = 0; i < list.Count; i++)
         {
-            if (list[i].IndexOf('"') != -1)
+            if (list[i].Length > 1 && list[i].StartsWith("\"") && list[i].EndsWith("\""))
             {
-                // Drops the first and last character whenever a quote appears anywhere, so
-                // "\"Rest\"" becomes "Rest".
+                // Drops the wrapping quotes, so "\"Rest\"" becomes "Rest".
                 string temp = list[i].Remove(0, 1);
                 temp = temp.Remove(temp.Length-1);
                 list[i] = temp;

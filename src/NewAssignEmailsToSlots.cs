@@ -175,6 +175,7 @@ public class NewAssignEmailsToSlots : MonoBehaviour {
         if (activeEmails.Count > emailsPerPage) {
             if (activeEmails[emailsPerPage].newEmail && currentPage == 1) {
                 next.GetComponent<NewColourLerp>().StopLerp();
+                next.GetComponent<NewColourLerp>().stop = false;
                 next.GetComponent<NewColourLerp>().ChangeColourTo(next.GetComponent<NewColourLerp>().to, "to");
             } else {
                 next.GetComponent<NewColourLerp>().StopLerp();
@@ -183,8 +184,8 @@ public class NewAssignEmailsToSlots : MonoBehaviour {
     }
 
 	/// <summary>
-	/// Only a UnityException is caught. In either case the delayed "game saved" message still runs
-	/// afterwards.
+	/// Only a UnityException is caught, and then "save failed" stays in place of the delayed
+	/// "game saved" message.
 	/// </summary>
 	public void AutoSave() {
 		saving.text = "game saving...";
@@ -193,6 +194,7 @@ public class NewAssignEmailsToSlots : MonoBehaviour {
 		} catch (UnityException exception) {
 			saving.text = "save failed";
 			Debug.Log(exception);
+			return;
 		}
 		StartCoroutine(DisplaySavedMessage());
 	}

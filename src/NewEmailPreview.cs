@@ -48,10 +48,9 @@ public class NewEmailPreview : MonoBehaviour {
 		// space, are ignored as well.
 		if (prevEmailBody != e.body && e.body != " ") {
 			priorityWords.Clear();
-			// The check is case-insensitive but the Replace is case-sensitive, so only a lowercase
-			// "player" is swapped for the name.
+			// The check and the Replace both ignore case, so "Player" is swapped for the name too.
 			if (e.greeting.ToLower ().Contains ("player")) {
-				string g = e.greeting.Replace ("player", playerName);
+				string g = e.greeting.Replace ("player", playerName, System.StringComparison.OrdinalIgnoreCase);
 				body.text = GetComponent<NewInsertNewLine>().InsertNewLine (g+"\n\n"+e.body+"\n\n"+e.end+"\n\n"+e.from);
 			} else if(e.greeting.Length > 1){
 				body.text = GetComponent<NewInsertNewLine>().InsertNewLine (e.greeting+"\n\n"+e.body+"\n\n"+e.end+"\n\n"+e.from);

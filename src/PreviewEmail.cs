@@ -71,9 +71,8 @@ public class PreviewEmail : MonoBehaviour
             //check if greeting has any 'player' variables
             if (e.greeting.ToLower().Contains("player"))
             {
-				// The check is case-insensitive but Replace is case-sensitive, so "Player" passes
-				// the check and is left untouched in the greeting.
-				string greetingHolder = e.greeting.Replace("player",playerName);
+				// The check and the Replace both ignore case, so "Player" is replaced too.
+				string greetingHolder = e.greeting.Replace("player",playerName, StringComparison.OrdinalIgnoreCase);
                 greeting.GetComponent<TextMesh>().text = greetingHolder;
             }
             else

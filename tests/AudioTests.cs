@@ -32,6 +32,8 @@ namespace Tests
             Assert.Equal(0.5f, fx.volume);
             Assert.Equal(0.4f, music.playlistVolume);
             Assert.Equal(0.4f, intro.volume);
+            game.Run(1);
+            Assert.Equal(0.5f, fx.volume);
         }
 
         [Fact]

@@ -75,6 +75,13 @@ namespace Tests
         }
 
         [Fact]
+        public void ARowMissingPartsGivesABlankBodyRatherThanAnError()
+        {
+            Assert.Equal(" ", new Email("Hello,Dear player").body);
+            Assert.Equal(" ", new Email("", 0).body);
+        }
+
+        [Fact]
         public void AKeywordReplyShowsItsRewardAndQueuesItsEmailThenWrongOrSecondRepliesAreRefused()
         {
             NewGame();

@@ -145,14 +145,15 @@ namespace CoreValues
         {
             BinaryFormatter bf = new BinaryFormatter();
 
-            FileStream file = File.Open(Application.persistentDataPath + "/sorsUnlocks.dat", FileMode.OpenOrCreate);
+            using (FileStream file = File.Open(Application.persistentDataPath + "/sorsUnlocks.dat", FileMode.OpenOrCreate))
+            {
+                SavedData SaveSaveData = (SavedData)bf.Deserialize(file);
+                bf.Serialize(file, SaveSaveData);
 
-            SavedData SaveSaveData = (SavedData)bf.Deserialize(file);
-            bf.Serialize(file, SaveSaveData);
+                file.Close();
 
-            file.Close();
-
-            return SaveSaveData;
+                return SaveSaveData;
+            }
 
         }
 
@@ -195,19 +196,20 @@ namespace CoreValues
                 {
                     BinaryFormatter bf = new BinaryFormatter();
 
-                    FileStream file = File.Open(Application.persistentDataPath + "/sors.dat", FileMode.OpenOrCreate);
+                    using (FileStream file = File.Open(Application.persistentDataPath + "/sors.dat", FileMode.OpenOrCreate))
+                    {
+                        SavedData loadedGame = (SavedData)bf.Deserialize(file); 
                     
-                    SavedData loadedGame = (SavedData)bf.Deserialize(file); 
-                    
-                    loadedGame.SetDataFromLoad(playerStats);
+                        loadedGame.SetDataFromLoad(playerStats);
 
-                    bf.Serialize(file, loadedGame);
+                        bf.Serialize(file, loadedGame);
                     
                     
                     
-                    file.Close();
-                    loaded = true;
-                    Application.LoadLevel(loadedGame.currentLevel);
+                        file.Close();
+                        loaded = true;
+                        Application.LoadLevel(loadedGame.currentLevel);
+                    }
 
                 }
                 else
@@ -224,17 +226,18 @@ public static PlayerStats LoadGameUnlocks(PlayerStats playerStats)
                 {
                     BinaryFormatter bf = new BinaryFormatter();
 
-                    FileStream file = File.Open(Application.persistentDataPath + "/sorsUnlocks.dat", FileMode.OpenOrCreate);
+                    using (FileStream file = File.Open(Application.persistentDataPath + "/sorsUnlocks.dat", FileMode.OpenOrCreate))
+                    {
+                        SavedData loadedUnlockGame = (SavedData)bf.Deserialize(file);
                     
-                    SavedData loadedUnlockGame = (SavedData)bf.Deserialize(file);
                     
-                    
-                    loadedUnlockGame.SetUnlockDataFromLoad(playerStats);
+                        loadedUnlockGame.SetUnlockDataFromLoad(playerStats);
 
-                    bf.Serialize(file, loadedUnlockGame);
+                        bf.Serialize(file, loadedUnlockGame);
                     
-                    file.Close();
-                    loaded = true;
+                        file.Close();
+                        loaded = true;
+                    }
 
 
                 }
@@ -252,16 +255,17 @@ public static PlayerStats LoadGameUnlocks(PlayerStats playerStats)
             {
                 BinaryFormatter bf = new BinaryFormatter();
 
-                FileStream file = File.Open(Application.persistentDataPath + "/" + filename + ".dat", FileMode.OpenOrCreate);
+                using (FileStream file = File.Open(Application.persistentDataPath + "/" + filename + ".dat", FileMode.OpenOrCreate))
+                {
+                    SavedData loadedGame = (SavedData)bf.Deserialize(file); 
+                    loadedGame.SetDataFromLoad(playerStats);
 
-                SavedData loadedGame = (SavedData)bf.Deserialize(file); 
-                loadedGame.SetDataFromLoad(playerStats);
+                    bf.Serialize(file, loadedGame);
+                    file.Close();
+                    loaded = true;
 
-                bf.Serialize(file, loadedGame);
-                file.Close();
-                loaded = true;
-
-                Application.LoadLevel(loadedGame.currentLevel);
+                    Application.LoadLevel(loadedGame.currentLevel);
+                }
 
             }
             else
