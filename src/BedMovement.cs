@@ -64,8 +64,10 @@ public class BedMovement : MonoBehaviour {
     }
 	   
 	void MakeMovement () {
-        if (bedLoop != null) {
-            audio.PlayOneShot(bedLoop);
+        if (bedLoop != null && !audio.isPlaying) {
+            audio.clip = bedLoop;
+            audio.loop = true;
+            audio.Play();
         }
         // smoothDeltaTime times speed gives units per frame; MoveTowards never overshoots, so the
         // equality check below is reached.

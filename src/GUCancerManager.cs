@@ -33,8 +33,7 @@ public class GUCancerManager : MonoBehaviour {
     {
         if (counter == 0)
         {
-            // Flags are set explicitly in every branch except counter 2 and the single-FSC branch,
-            // so flags from the previous patient can carry into those cases.
+            // Every branch sets all three flags, so none carries over from the previous patient.
             for (int i = 0; i < tumourScans.Length; i++)
             {
                 tumourScans[i].hasCancer = false;
@@ -49,6 +48,10 @@ public class GUCancerManager : MonoBehaviour {
         }
         else if (counter == 1 && level < CoreValues.ValueManager.GetLevelFullFSCAppears && level >= CoreValues.ValueManager.GetLevelSingleFSCAppears)
         {
+            for (int i = 0; i < tumourScans.Length; i++)
+            {
+                tumourScans[i].hasCancer = false;
+            }
             tumourScans[0].hasCancer = true;
         }
         else if (counter == 1)

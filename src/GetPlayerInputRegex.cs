@@ -391,7 +391,7 @@ public class GetPlayerInputRegex : MonoBehaviour
         GameObject textObjects = GameObject.Find("Consolebounds");
         displayConsolePages = textObjects.GetComponent<DisplayConsolePages>();
         List<List<string>> rawConsolePageList = textObjects.GetComponent<CreateConsolePages>().consolePages;
-        for (int i = 1; i < commands.Count; i++) commands[i].Clear();
+        commands.Clear();
         lastConsolePage = rawConsolePageList.Count - 1;
         for (int i = 0; i < rawConsolePageList.Count; i++)
         {

@@ -334,9 +334,8 @@ public class ShowDiseaseInfo : MonoBehaviour
     { 
         FSCSquares.SetActive(true);
         patientPic.SetActive(true);
-        // This expects patientPicVector to be filled already, which happens in the tutorial set-up
-        // in Update.
-        patientPicVector[0].SetActive(true);
+        // patientPicVector is filled only by the treatment room's set-up in Update.
+        if (patientPicVector.Count > 0) patientPicVector[0].SetActive(true);
 
         foreach (GameObject gameObject in guCancerAnnotations)
         {
@@ -362,7 +361,7 @@ public class ShowDiseaseInfo : MonoBehaviour
             gameObject.SetActive(false);   
         }
 
-        patientPicVector[0].SetActive(false);
+        if (patientPicVector.Count > 0) patientPicVector[0].SetActive(false);
 
         // The gu vectors are found by name only while they are still active, so the list is filled
         // before they are hidden.

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -49,6 +50,26 @@ namespace Tests
             Assert.Equal("Diabetes means too much sugar in the blood.", Shown("guide text"));
             Assert.Equal(CoreValues.ValueManager.Get_diagGuideDiabetesPoints, GraphPoints);
             Assert.True(Get<NewHighlightDiagButton>("entry2").IsHighlighted());
+        }
+
+        [Fact]
+        public void TheOldGuidesGuCancerExampleOpensAndClosesOutsideTheRoom()
+        {
+            // No scene builds the old guide's page, so it is wired here, one object a part.
+            GameObject page = new GameObject("old guide");
+            page.SetActive(false);
+            page.AddComponent<InsertLineBreak>();
+            ShowDiseaseInfo info = page.AddComponent<ShowDiseaseInfo>();
+            foreach (FieldInfo part in typeof(ShowDiseaseInfo).GetFields())
+                if (part.FieldType == typeof(GameObject)) part.SetValue(info, new GameObject(part.Name).AddComponent<TextMesh>().gameObject);
+            for (int i = 1; i <= 3; i++) new GameObject("Vector gu" + i);
+            page.SetActive(true);
+
+            info.ShowDiseaseOnScreen(new Disease("gu cancers|Tumours of the kidney and bladder.|FSC"));
+            Assert.True(info.FSCSquares.activeSelf && info.patientPic.activeSelf);
+            Assert.False(info.generalTips.activeSelf);
+            info.ShowDiseaseOnScreen(new Disease("diabetes|Too much sugar.|Glucose"));
+            Assert.False(info.FSCSquares.activeSelf || info.patientPic.activeSelf);
         }
 
         [Fact]

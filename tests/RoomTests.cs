@@ -87,6 +87,32 @@ namespace Tests
         }
 
         [Fact]
+        public void OptionsOnEveryPageStayPickableWhenTheCommandListsAreBuiltAgain()
+        {
+            Enter(Room, 8);
+            NextPatient();
+            GetPlayerInputRegex console = Get<GetPlayerInputRegex>("console");
+            console.CreateCommandLists();
+            Do("next", "1");
+            Assert.Equal(new List<string> { "needs insulin injection" }, console.thisPatientDiagnosis);
+        }
+
+        [Fact]
+        public void TheBedsLoopSoundPlaysWhileTheBedMovesAndStopsWithIt()
+        {
+            Enter(Room, 8);
+            BedMovement bed = Get<BedMovement>("bed");
+            AudioSource sound = Get<AudioSource>("bed");
+            bed.bedLoop = new AudioClip();
+            Diagnose();
+            Assert.True(bed.moved);
+            Assert.True(sound.isPlaying && sound.loop);
+            Assert.Same(bed.bedLoop, sound.clip);
+            NextPatient();
+            Assert.False(sound.isPlaying);
+        }
+
+        [Fact]
         public void CommandsAreTakenOnlyWhileAPatientLiesOnTheStillBed()
         {
             Enter(Room, 8);

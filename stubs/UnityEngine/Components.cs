@@ -84,10 +84,14 @@ namespace UnityEngine
         public bool mute { get; set; }
         public float volume { get; set; } = 1;
         public float pitch { get; set; } = 1;
+        public AudioClip clip { get; set; }
+        public bool loop { get; set; }
+        // Set by Play and cleared by Stop; one-shots leave it alone, and nothing ends on its own.
+        public bool isPlaying { get; private set; }
         public void PlayOneShot(AudioClip clip) { }
         public void PlayOneShot(AudioClip clip, float volumeScale) { }
-        public void Play() { }
-        public void Stop() { }
+        public void Play() { isPlaying = true; }
+        public void Stop() { isPlaying = false; }
     }
 
     // An orthographic camera: screen pixels map to world units around its position.
