@@ -10,10 +10,10 @@ public class ConsoleCheatWords : MonoBehaviour
 
     public void ImplementCheatWord(string x)
     {
-        // Entry [0][0] is the word and [0][1] a number limit; the counter is never raised, so the
-        // bonus adds every time.
+        // Entry [0][0] is the word and [0][1] how many times its bonus may be added.
         if (x == cheatWords[0][0] && cheatWord0Counter < int.Parse(cheatWords[0][1]))
         {
+            cheatWord0Counter++;
             timer.AddSeconds(increment);
         }
 

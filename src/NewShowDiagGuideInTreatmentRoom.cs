@@ -34,7 +34,7 @@ public class NewShowDiagGuideInTreatmentRoom : MonoBehaviour {
 		// position.
 		if(vectorCam == null) {
 			vectorCam = GameObject.Find("VectorCam");
-			originalVectorCamPos = vectorCam.transform.localPosition;
+			if(vectorCam != null) originalVectorCamPos = vectorCam.transform.localPosition;
 		}
 	}
 	

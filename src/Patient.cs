@@ -233,6 +233,7 @@ public class Patient
             float chanceToBeOsteo = Random.Range(0.0f, 1.0f);
             if (CoreValues.ValueManager.get_chanceOfOsteo > chanceToBeOsteo)
             {
+                osteo = true;
                 patientConditions.Add(CoreValues.ValueManager.GET_OSTEOPOROSIS);
                 if (age >= 50)
                 {
@@ -794,6 +795,7 @@ public class Patient
 			chanceLikelyGU = UnityEngine.Random.Range (0.0f, 1.0f);
 				
 			if (chanceLikelyGU < CoreValues.ValueManager.get_chanceOfHIV) {
+				hiv = true;
 				patientConditions.Add (CoreValues.ValueManager.GET_HIV);
 				// Patients with pre-op chemo, or with chemotherapy and surgery, get the special
 				// cart instead of the normal one. Pre-op chemo can come from either the breast
@@ -826,6 +828,7 @@ public class Patient
             patientConditions.Add(CoreValues.ValueManager.GET_CHEMOTHERAPY_AND_SURGERY);
             patientConditions.Add(CoreValues.ValueManager.GET_IMMUNOTHERAPY);
 
+            hiv = true;
             patientConditions.Add(CoreValues.ValueManager.GET_HIV);
             patientConditions.Add(CoreValues.ValueManager.GET_SPECIAL_CART);
         }

@@ -34,9 +34,7 @@ public class TreatmentRoomText : MonoBehaviour
         else
         {
             GetComponent<TextMesh>().text = string.Empty;
-            // Without auto typing, line breaks are always inserted and ignoreLineBreak has no
-            // effect.
-            GetComponent<TextMesh>().text = GetComponent<InsertLineBreak>().InsertLineBreaks(message);
+            GetComponent<TextMesh>().text = ignoreLineBreak ? message : GetComponent<InsertLineBreak>().InsertLineBreaks(message);
         }
       
 	}

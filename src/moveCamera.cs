@@ -34,7 +34,7 @@ public class moveCamera : MonoBehaviour {
 			float distCovered = (Time.time - startTime) * speed;
 			// Lerp clamps this fraction to 1, so the camera stops at the end point. Moving from x
 			// 0 to 26 at speed 3 takes about 8.7 seconds.
-			float fracJourney = distCovered / journeyLength;
+			float fracJourney = journeyLength > 0 ? distCovered / journeyLength : 1;
 			transform.position = Vector3.Lerp(startPosition, endPosition, fracJourney);
 			Debug.Log("moved started");
 		}
