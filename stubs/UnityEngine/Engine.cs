@@ -19,6 +19,7 @@ namespace UnityEngine
             public int frame;
             public float resumeAt;
             public bool endOfFrame, done;
+            public Coroutine waitFor;
         }
 
         sealed class Invocation
@@ -138,7 +139,7 @@ namespace UnityEngine
                 if (!call.target.destroyed) Call(call.target, call.method);
             }
             foreach (Routine r in routines.ToArray())
-                if (!r.endOfFrame && r.frame <= frame && r.resumeAt <= Time.time + 1e-4f) Resume(r);
+                if (!r.endOfFrame && r.frame <= frame && r.resumeAt <= Time.time + 1e-4f && (r.waitFor == null || r.waitFor.ended())) Resume(r);
             foreach (MonoBehaviour mb in behaviours.ToArray())
                 if (Running(mb)) Call(mb, "OnGUI");
 
@@ -364,7 +365,13 @@ namespace UnityEngine
             Routine r = new Routine { owner = owner, body = body };
             Resume(r);
             if (!r.done) routines.Add(r);
-            return new Coroutine();
+            return new Coroutine { ended = () => r.done };
+        }
+
+        internal static void StopRoutines(MonoBehaviour owner)
+        {
+            foreach (Routine r in routines)
+                if (r.owner == owner) r.done = true;
         }
 
         // Runs the routine to its next yield and works out when it goes on.
@@ -386,6 +393,7 @@ namespace UnityEngine
             r.endOfFrame = current is WaitForEndOfFrame;
             r.frame = r.endOfFrame && inFrame ? frame : frame + 1;
             r.resumeAt = current is WaitForSeconds wait ? Time.time + wait.seconds : 0;
+            r.waitFor = current as Coroutine;
         }
 
         internal static void Schedule(MonoBehaviour target, string method, float seconds)

@@ -70,9 +70,11 @@ namespace UnityEngine
 
         public Coroutine StartCoroutine(IEnumerator routine) { return Engine.StartRoutine(this, routine); }
         public void Invoke(string methodName, float time) { Engine.Schedule(this, methodName, time); }
+        public void StopAllCoroutines() { Engine.StopRoutines(this); }
     }
 
-    public sealed class Coroutine { }
+    // Yielded by a coroutine, holds it until the coroutine it stands for has ended.
+    public sealed class Coroutine { internal Func<bool> ended; }
 
     public sealed class GameObject : Object
     {
