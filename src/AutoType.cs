@@ -27,10 +27,11 @@ public class AutoType : MonoBehaviour {
 	}
 
     /// <summary>
-    /// Clears the text and flags before starting; a call while typing is still running starts a
-    /// second coroutine beside the first.
+    /// Clears the text and flags before starting; a call while typing is still running stops the
+    /// earlier typing first.
     /// </summary>
     public void StartTyping() {
+        StopAllCoroutines();
         endEarly = false;
         GetComponent<TextMesh>().text = string.Empty;
 

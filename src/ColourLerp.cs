@@ -60,12 +60,14 @@ public class ColourLerp : MonoBehaviour {
 
     public void OnMouseExit() {
         GetComponent<TextMesh>().color = Color.white;
+        StopAllCoroutines();
         // Runs Start again to restore the flashing after the hover colour is reset.
         Start();
     }
 
     public void StopLerp(){
         stop=true;
+        StopAllCoroutines();
         GetComponent<TextMesh>().color = Color.white;
     }    
 }

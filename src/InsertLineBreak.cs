@@ -44,7 +44,7 @@ public class InsertLineBreak : MonoBehaviour
                     ts.Add(t.Substring(0, i + 1));
                     t = t.Remove(0, i + 1);
                     newLineCounter++;
-                    i = 0;
+                    i = -1;
                 }
             }
             ts.Add(t);
@@ -128,9 +128,9 @@ public class InsertLineBreak : MonoBehaviour
                     }
                 }
             }
-            if (breakWord)
+            if (breakWord && t.LastIndexOf('\n', cutOff) < 0)
             {
-                // Inserts "-\n" at cutOff whether or not a space is there.
+                // Inserts "-\n" at cutOff when the first line has no break.
                 t = t.Insert(cutOff, "-" + newLine);
             }
             return t;

@@ -20,10 +20,8 @@ public class LerpAlpha : MonoBehaviour
     private void Start()
     {
         currentColor = GetComponent<TextMesh>().color;
-        // Lerp clamps its factor to 0..1, so while speed is at least Time.time this gives alpha 1
-        // here and 0 for notVisible.
-        visible = new Color(currentColor.r, currentColor.g, currentColor.b, Mathf.Lerp(0f, 1f, speed / Time.time)); // initiate with number existing
-        notVisible = new Color(visible.r, visible.g, visible.b, Mathf.Lerp(1f, 0f, speed / Time.time)); // initiate with number existing
+        visible = new Color(currentColor.r, currentColor.g, currentColor.b, 1f); // initiate with number existing
+        notVisible = new Color(visible.r, visible.g, visible.b, 0f); // initiate with number existing
     }
 
     private void Update()

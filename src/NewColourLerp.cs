@@ -59,6 +59,7 @@ public class NewColourLerp : MonoBehaviour {
 
 		public void OnMouseExit() {
 			GetComponent<Text> ().color = Color.white;
+			StopAllCoroutines ();
 			// Start is run again so that moving the mouse away restarts the flashing.
 			Start ();
 		}
@@ -69,6 +70,7 @@ public class NewColourLerp : MonoBehaviour {
 		/// </summary>
 		public void StopLerp() {
 			stop = true;
+			StopAllCoroutines ();
 			GetComponent<Text> ().color = Color.white;
 		}
 

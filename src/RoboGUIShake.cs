@@ -52,6 +52,7 @@ public class RoboGUIShake : MonoBehaviour
             range = Vector3.Distance(currentPosition, endPosition);
 
             moveIn = true;
+            moveOut = false;
         }
 
         if (moveIn)

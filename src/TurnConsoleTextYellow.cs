@@ -60,6 +60,7 @@ public class TurnConsoleTextYellow : MonoBehaviour {
 
     public void completeReset()
     {
+        StopAllCoroutines();
         GetComponent<TextMesh>().color = startColor;
         switchYellow = false;
     }

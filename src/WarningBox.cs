@@ -45,11 +45,10 @@ public class WarningBox : MonoBehaviour
 
     IEnumerator StartWarning (bool overDiagnosed,bool patientCaught, List<string> playerEntered, List<string> patientConditions, bool discharged)
     {
-        if (warning)
+        if (warning.activeSelf)
         {
-            // Hiding the previous warning runs as its own coroutine, so its delayAfter timer
-            // counts down alongside this wait.
-            StartCoroutine(DeactivateWarning());
+            // A warning still showing is hidden first, after its delayAfter, before this wait.
+            yield return StartCoroutine(DeactivateWarning());
         }
 
         // A faster bed shortens the delay, e.g. delayBefore 3 and bedMovementSpeed 1 give a 2

@@ -59,6 +59,8 @@ namespace Tests
             Pick(wrong, true);
             Do("prescribe", "wait 1");
             Assert.StartsWith("Warning:", Shown("warning text"));
+            Do("wait 5");
+            Assert.StartsWith("Warning:", Shown("warning text"));
             Assert.Equal(2, Stats.correctDiagnoses);
             Assert.Equal(3, Stats.dailyPatientsSeen);
         }
