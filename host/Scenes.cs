@@ -104,7 +104,9 @@ namespace Host
             IntroSceneText intro = Make("intro").AddComponent<IntroSceneText>();
             intro.prefab = PlayerStatsPrefab;
             intro.startMusic = music;
-            intro.delay = intro.delay2 = intro.delay3 = intro.delay4 = 1;
+            intro.delay = intro.delay3 = intro.delay4 = 1;
+            // Long enough for "Login Accepted..." to be typed out before the next message.
+            intro.delay2 = 4;
             foreach (string title in new[] { "welcome text", "SORS", "SORS tag" })
                 Written(title, 50).gameObject.AddComponent<TextFadeOut>();
             Written("security question", 50);

@@ -165,8 +165,8 @@ public class EmailConsole : MonoBehaviour
     private void DisplayErrorMessage(string error)
     {
         errorMessageDisplay.GetComponent<TextMesh>().text = error;
-        // Each error starts its own timer. An earlier timer can blank a newer message before its
-        // full delay.
+        // A newer error stops the earlier timer, so each message stays its full delay.
+        StopAllCoroutines();
         StartCoroutine(ClearErrorMessage());
     }
 

@@ -119,6 +119,7 @@ public class NewEmailConsole : MonoBehaviour {
 	private void DisplayErrorMessage(string error){
 		PlayBadSound ();
 		errorMessageDisplay.text = error;
+		StopAllCoroutines();
 		StartCoroutine(ClearErrorMessage());
 	}
 
