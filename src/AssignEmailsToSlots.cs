@@ -191,6 +191,7 @@ public class AssignEmailsToSlots : MonoBehaviour {
             if (activeEmails[4].newEmail && currentPage == 1)
             {
                 next.GetComponent<ColourLerp>().StopLerp();
+                next.GetComponent<ColourLerp>().stop = false;
                 next.GetComponent<ColourLerp>().ChangeColourTo(next.GetComponent<ColourLerp>().to, "to");
             }
             else
