@@ -1,6 +1,4 @@
 using UnityEngine;
-using UnityEngine.UI;
-using CoreValues;
 using System.Collections.Generic;
 
 public class GetTextAndCreateEmailLists : MonoBehaviour
