@@ -97,7 +97,7 @@ public class NewAssignEmailsToSlots : MonoBehaviour {
     /// 0 pages.
     /// </summary>
     private int PaginationRequired(List<Email> emailList) {
-        int pagesRequired = (int)((emailList.Count + emailsPerPage - 1) / emailsPerPage);
+        int pagesRequired = (emailList.Count + emailsPerPage - 1) / emailsPerPage;
         return pagesRequired;
     }
 
