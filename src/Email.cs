@@ -677,32 +677,27 @@ public class Email
 
         if (random == 0)
         {
-            string type = ValueManager.GET_EXTRATIME;
-            return type;
+            return ValueManager.GET_EXTRATIME;
         }
 
         else if (random == 1)
         {
-            string type = ValueManager.GET_CLEARGRAPH;
-            return type;
+            return ValueManager.GET_CLEARGRAPH;
         }
 
         else if (random == 2)
         {
-            string type = ValueManager.GET_REMOVEPOINT;
-            return type;
+            return ValueManager.GET_REMOVEPOINT;
         }
 
         else if (random == 3)
         {
-            string type = ValueManager.GET_REDUCENOISE;
-            return type;
+            return ValueManager.GET_REDUCENOISE;
         }
 
         else if (random == 4)
         {
-            string type = ValueManager.GET_CATCHPATIENT;
-            return type;
+            return ValueManager.GET_CATCHPATIENT;
         }
 
 

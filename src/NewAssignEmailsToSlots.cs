@@ -97,8 +97,7 @@ public class NewAssignEmailsToSlots : MonoBehaviour {
     /// 0 pages.
     /// </summary>
     private int PaginationRequired(List<Email> emailList) {
-        int pagesRequired = (emailList.Count + emailsPerPage - 1) / emailsPerPage;
-        return pagesRequired;
+        return (emailList.Count + emailsPerPage - 1) / emailsPerPage;
     }
 
     /// <summary>

@@ -8,7 +8,6 @@ public class NewSendButton : MonoBehaviour {
 	public NewAllowPlayerInput playerInput;
 
 	public void OnClick () {
-		string stringEntered = playerInput.GetMessage ();
-		playerInput.EnterMessage (stringEntered);
+		playerInput.EnterMessage (playerInput.GetMessage ());
     }
 }

@@ -19,9 +19,7 @@ public class NewShowHideLockButton : MonoBehaviour {
 		// Overwrites the slot label and stops its alert flash so a locked slot never shows as new.
 		GetComponent<Text>().text = "Locked";
 		
-		NewHighlightDiagButton diagButton = GetComponentInParent<NewHighlightDiagButton>();
-		
-		diagButton.Lock();
+		GetComponentInParent<NewHighlightDiagButton>().Lock();
 		
 		GetComponentInParent<NewControlAlertFlash>().StopAlerts();
 		

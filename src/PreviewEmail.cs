@@ -71,8 +71,7 @@ public class PreviewEmail : MonoBehaviour
             if (e.greeting.ToLower().Contains("player"))
             {
 				// The check and the Replace both ignore case, so "Player" is replaced too.
-				string greetingHolder = e.greeting.Replace("player",playerName, StringComparison.OrdinalIgnoreCase);
-                greeting.GetComponent<TextMesh>().text = greetingHolder;
+                greeting.GetComponent<TextMesh>().text = e.greeting.Replace("player",playerName, StringComparison.OrdinalIgnoreCase);
             }
             else
             {
