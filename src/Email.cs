@@ -451,7 +451,7 @@ public class Email
             int indexValue = int.Parse(emailyBody.Substring(rand, 2));
             int containsCheatWord = int.Parse(emailyBody.Substring(rand + 2, 1));
 
-            // Lines 458 read the first three entries of the returned list as age, sex and name
+            // The code below reads the first three entries of the returned list as age, sex and name
             // parts, so the list needs at least three.
             comboOne = GameObject.Find("Player Stats").GetComponent<PlayerStats>().GeneratePatientForPatientChoice(indexValue, containsCheatWord);
 
