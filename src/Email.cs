@@ -52,11 +52,11 @@ public class Email
         priorityWord = " ";
         nameForRef = " ";
         priorityRewardMessage = " ";
-        choiceIndex = 100;
+        choiceIndex = ValueManager.GET_INDEXFORNOEMAILTOSEND;
 
         priorityWord2 = " ";
         priorityRewardMessage2 = " ";
-        choiceIndex2 = 100;
+        choiceIndex2 = ValueManager.GET_INDEXFORNOEMAILTOSEND;
 
         chosen = false;
         newEmail = true;
@@ -126,11 +126,11 @@ public class Email
                     priorityMessage = " ";
                     priorityWord = " ";
                     priorityRewardMessage = " ";
-                    choiceIndex = 100;
+                    choiceIndex = ValueManager.GET_INDEXFORNOEMAILTOSEND;
 
                     priorityWord2 = " ";
                     priorityRewardMessage2 = " ";
-                    choiceIndex2 = 100;
+                    choiceIndex2 = ValueManager.GET_INDEXFORNOEMAILTOSEND;
                 }
 
 
@@ -219,12 +219,12 @@ public class Email
                     priorityMessage = " ";
                     priorityWord = " ";
                     priorityRewardMessage = " ";
-                    choiceIndex = 100;
+                    choiceIndex = ValueManager.GET_INDEXFORNOEMAILTOSEND;
 
 
                     priorityWord2 = " ";
                     priorityRewardMessage2 = " ";
-                    choiceIndex2 = 100;
+                    choiceIndex2 = ValueManager.GET_INDEXFORNOEMAILTOSEND;
                 }
                 else if (split.Length > 7) //process priority on email
                 {
