@@ -67,25 +67,25 @@ public class Email
     {
         // Rows are comma separated. A body that contains commas must be wrapped in double quotes,
         // and only the first two quotes are treated as its bounds.
-        char delevemail = ',';
-        char newbody = '"';
+        char delimiter = ',';
+        char quote = '"';
 
         emailType = "normal";
 
         //make the email's body a single string rather than split between sections, if quotes are found
-        if (r.IndexOf(newbody) != -1)
+        if (r.IndexOf(quote) != -1)
         {
             //get individual sections
-            int firstQuote = r.IndexOf(newbody);
-            int secondQuote = r.IndexOf(newbody, firstQuote + 1);
+            int firstQuote = r.IndexOf(quote);
+            int secondQuote = r.IndexOf(quote, firstQuote + 1);
 
             //take body of email and add it to body of email, which is a single string. now everything should be read in properly
             body = r.Substring(firstQuote + 1, secondQuote - firstQuote - 1);
 
             //remove body and quotes from email and split by ',' to get rest of sections
-            string workingEmail = r.Replace(body, ",").Replace(newbody, delevemail);
+            string workingEmail = r.Replace(body, ",").Replace(quote, delimiter);
 
-            string[] split = workingEmail.Split(delevemail);
+            string[] split = workingEmail.Split(delimiter);
             // Dropping empty entries means a blank field does not keep its place. Every later
             // field shifts one position left.
             split = split.Where(x => !string.IsNullOrEmpty(x)).ToArray();
@@ -178,7 +178,7 @@ public class Email
         {
             // Without quotes, the body is an ordinary field at index 2. Every later index is one
             // higher than in the quoted layout.
-            string[] split = r.Split(delevemail);
+            string[] split = r.Split(delimiter);
             split = split.Where(x => !string.IsNullOrEmpty(x)).ToArray();
             if (split.Length < 5)
             {
@@ -279,23 +279,23 @@ public class Email
     //constructor for special emails
     public Email(string r, int noUse)
     {
-        char delevemail = ',';
-        char newbody = '"';
+        char delimiter = ',';
+        char quote = '"';
         emailType = "special";
 
         //make the email's body a single string rather than split between sections, if quotes are found
-        if (r.IndexOf(newbody) != -1)
+        if (r.IndexOf(quote) != -1)
         {
             //get individual sections
-            int firstQuote = r.IndexOf(newbody);
-            int secondQuote = r.IndexOf(newbody, firstQuote + 1);
+            int firstQuote = r.IndexOf(quote);
+            int secondQuote = r.IndexOf(quote, firstQuote + 1);
             //take body of email and add it to body of email, which is a single string. now everything should be read in properly
             body = r.Substring(firstQuote + 1, secondQuote - firstQuote - 1);
 
             //remove body and quotes from email and split by ',' to get rest of sections
-            string workingEmail = r.Replace(body, ",").Replace(newbody, delevemail);
+            string workingEmail = r.Replace(body, ",").Replace(quote, delimiter);
 
-            string[] split = workingEmail.Split(delevemail);
+            string[] split = workingEmail.Split(delimiter);
             split = split.Where(x => !string.IsNullOrEmpty(x)).ToArray();
 
 
@@ -337,7 +337,7 @@ public class Email
         }
         else
         {
-            string[] split = r.Split(delevemail);
+            string[] split = r.Split(delimiter);
             split = split.Where(x => !string.IsNullOrEmpty(x)).ToArray();
             if (split.Length < 5)
             {
@@ -439,21 +439,21 @@ public class Email
     /// The placeholder is followed by a two-digit patient index and a one-digit cheat flag. For
     /// example, the code followed by 981 gives index 98 with the cheat word included.
     /// </summary>
-    private string InsertPatientChoiceEmailBody(string emailyBody)
+    private string InsertPatientChoiceEmailBody(string emailBody)
     {
-        if (emailyBody.Contains(ValueManager.GET_PATIENTCHOICEWORDCODE))
+        if (emailBody.Contains(ValueManager.GET_PATIENTCHOICEWORDCODE))
         {
-            List<string> comboOne = new List<string>();
+            List<string> patientDetails = new List<string>();
             string cheatWordCommand = string.Empty;
             //produce a string based on index in the emailbody 
-            int emailIndex = emailyBody.IndexOf(ValueManager.GET_PATIENTCHOICEWORDCODE);
-            int rand = emailIndex + ValueManager.GET_PATIENTCHOICEWORDCODE.Length;
-            int indexValue = int.Parse(emailyBody.Substring(rand, 2));
-            int containsCheatWord = int.Parse(emailyBody.Substring(rand + 2, 1));
+            int emailIndex = emailBody.IndexOf(ValueManager.GET_PATIENTCHOICEWORDCODE);
+            int digitsIndex = emailIndex + ValueManager.GET_PATIENTCHOICEWORDCODE.Length;
+            int indexValue = int.Parse(emailBody.Substring(digitsIndex, 2));
+            int containsCheatWord = int.Parse(emailBody.Substring(digitsIndex + 2, 1));
 
             // The code below reads the first three entries of the returned list as age, sex and name
             // parts, so the list needs at least three.
-            comboOne = GameObject.Find("Player Stats").GetComponent<PlayerStats>().GeneratePatientForPatientChoice(indexValue, containsCheatWord);
+            patientDetails = GameObject.Find("Player Stats").GetComponent<PlayerStats>().GeneratePatientForPatientChoice(indexValue, containsCheatWord);
 
             if(containsCheatWord == 1)
             {
@@ -480,13 +480,13 @@ public class Email
                 shortReason = ValueManager.Get_emailBodyPatientChoiceNinetySix;
             }
 
-            string part1 = comboOne[0] + " year old " + comboOne[1] + ", " + comboOne[2] + ", " + shortReason + ". " + cheatWordCommand;
+            string part1 = patientDetails[0] + " year old " + patientDetails[1] + ", " + patientDetails[2] + ", " + shortReason + ". " + cheatWordCommand;
 
-            emailyBody = emailyBody.Replace(ValueManager.GET_PATIENTCHOICEWORDCODE + indexValue.ToString() + containsCheatWord.ToString(), part1);
+            emailBody = emailBody.Replace(ValueManager.GET_PATIENTCHOICEWORDCODE + indexValue.ToString() + containsCheatWord.ToString(), part1);
         }
 
       
-        return emailyBody;
+        return emailBody;
     }
 
     /// <summary>
