@@ -54,9 +54,9 @@ public class EmailController : MonoBehaviour
     /// </summary>
     public void AddLevelEmails()
     {
-        int mail = GetComponent<GetTextAndCreateEmailLists>().LevelEmails.Count - 1;
+        int lastIndex = GetComponent<GetTextAndCreateEmailLists>().LevelEmails.Count - 1;
 
-        for(int i = mail; i >= 0; i--)
+        for(int i = lastIndex; i >= 0; i--)
         {
             AddEmailsToActiveList(0, i);
         }
