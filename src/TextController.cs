@@ -56,7 +56,7 @@ public class TextController : MonoBehaviour
     {
         List<List<string>> newTextList = new List<List<string>>();
         char delimiterChar = '$';
-        char removeQuotes = ',';
+        char commaChar = ',';
 
         string[] strings = text.text.Split(delimiterChar);
 
@@ -67,7 +67,7 @@ public class TextController : MonoBehaviour
 
             // Each page becomes its comma-separated fields minus the first. For example, "$h,a,b"
             // yields [["a", "b"]].
-            string[] commas = strings[i].Split(removeQuotes);
+            string[] commas = strings[i].Split(commaChar);
 
             List<string> commaList = new List<string>();
 
