@@ -130,10 +130,10 @@ public class NewEmailPreview : MonoBehaviour {
 	}
 	
 	private void DisplayProfilePic(string name){
-		Sprite profleP;
-		namesAndProfilePics.TryGetValue (name.ToLower (), out profleP);
-		if (profleP) {
-			profilePic.sprite = profleP;
+		Sprite sprite;
+		namesAndProfilePics.TryGetValue (name.ToLower (), out sprite);
+		if (sprite) {
+			profilePic.sprite = sprite;
 			} else {
 			profilePic.sprite = profilePics [7];
 		}
