@@ -163,7 +163,6 @@ namespace CoreValues
             BinaryFormatter bf = new BinaryFormatter();
             FileStream file;
 
-            string fileName = playerStats.playerName;
             try
             {
 

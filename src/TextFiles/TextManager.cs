@@ -14,7 +14,6 @@ namespace TextFiles
         {
             List<string> newTextList = new List<string>();
             char delimiterChar = '$';
-            char removeQuotes = '"';
 
             // Everything before the first '$' is ignored. For example, "x$,a $b" gives ["a", "b"].
             string[] strings = text.text.Split(delimiterChar);
