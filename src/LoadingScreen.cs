@@ -73,9 +73,7 @@ public class LoadingScreen : MonoBehaviour
 
     private string ChooseTextToShow()
     {
-        int numberLeft = loadingTexts.Count;
-        int arrayValue = Random.Range(0, numberLeft);
-        return loadingTexts[arrayValue];
+        return loadingTexts[Random.Range(0, loadingTexts.Count)];
     }
 
     private List<string> RemoveSpeechMarks(List<string> list)

@@ -199,8 +199,7 @@ public class NewEndingController : MonoBehaviour
     private void StopEndingAndDisplayCredits()
     {
         ResetTextBox();
-        string text = ExtractCreditText();
-        endingTextUI.text = text;
+        endingTextUI.text = ExtractCreditText();
         endingTextUI.font = creditsFont;
         endingTextUI.color = Color.green;
         endingTextMovement.ChangeSpeed(creditsTextSpeed);

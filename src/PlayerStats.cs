@@ -348,11 +348,9 @@ public class PlayerStats : MonoBehaviour {
 	{
 		List<string> newEmails = new List<string>();
 		
-		string string_index = index.ToString();
-		
 		// A missing resource file gives an empty list rather than an error, so callers can test
 		// Count; callers that index [0] or [index] need the file to exist.
-		TextAsset test = Resources.Load(folder + "/" + string_index) as TextAsset;
+		TextAsset test = Resources.Load(folder + "/" + index.ToString()) as TextAsset;
 		
 		if (test)
 		{
@@ -524,9 +522,7 @@ public class PlayerStats : MonoBehaviour {
 				{
 					if (CoreValues.ValueManager.GET_LEVELSWITHSPECIALHACKEREMAILSTOADD[i] == level)
 					{						
-						int index = i;
-
-						AddOtherSpecialEmails(index, CoreValues.ValueManager.GET_HACKER);
+						AddOtherSpecialEmails(i, CoreValues.ValueManager.GET_HACKER);
 					}
 				}
 			}
