@@ -7,7 +7,7 @@ public class EndingText : MonoBehaviour {
 
     bool scroll;
     public float speed, endPos;
-    Vector2 currentTextPos;
+    Vector2 startTextPos;
     Vector2 endPosition;
 
     RectTransform rect;
@@ -17,7 +17,7 @@ public class EndingText : MonoBehaviour {
     void Start ()
     {
         rect = GetComponent<RectTransform>();
-        currentTextPos = rect.anchoredPosition;
+        startTextPos = rect.anchoredPosition;
 	}
     
 	// Update is called once per frame
@@ -28,7 +28,7 @@ public class EndingText : MonoBehaviour {
         {
             // The allowed step grows with time since the start but always measures from the start
             // position, so the text moves smoothly and stops at the end.
-            rect.anchoredPosition = Vector2.MoveTowards(currentTextPos, endPosition, (Time.time - startTime) * speed);
+            rect.anchoredPosition = Vector2.MoveTowards(startTextPos, endPosition, (Time.time - startTime) * speed);
 
         }
 
@@ -36,7 +36,7 @@ public class EndingText : MonoBehaviour {
 
     public void ScrollText()
     {
-        endPosition = new Vector2(currentTextPos.x, endPos);
+        endPosition = new Vector2(startTextPos.x, endPos);
         startTime = Time.time;
         scroll = true;
     }

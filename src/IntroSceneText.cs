@@ -72,15 +72,15 @@ public class IntroSceneText : MonoBehaviour {
 /// <summary>
 /// 2 delay between this and LoadingScreen2
 /// </summary>
-/// <param name="i"></param>
+/// <param name="stage"></param>
 /// <returns></returns>
-	IEnumerator Delay(int i)
+	IEnumerator Delay(int stage)
 	{
-		if(i==1)
+		if(stage==1)
 		{
             yield return new WaitForSeconds(delay2);
             LoadingScreen3(); 
-		}else if(i == 2)
+		}else if(stage == 2)
         {
             yield return new WaitForSeconds(delay3);
             startMusic.GetComponent<StartMusic>().StartIntroMusic();
@@ -89,7 +89,7 @@ public class IntroSceneText : MonoBehaviour {
             GameObject.Find("SORS tag").GetComponent<TreatmentRoomText>().message = "spatially offset raman spectroscopy";
             GameObject.Find("SORS tag").GetComponent<TreatmentRoomText>().Intro();
             StartCoroutine(Delay(3));
-        } else if (i == 3)
+        } else if (stage == 3)
         {
             yield return new WaitForSeconds(delay4);
             GameObject.Find("SORS").GetComponent<TextFadeOut>().fadeOut = true;

@@ -350,11 +350,11 @@ public class PlayerStats : MonoBehaviour {
 		
 		// A missing resource file gives an empty list rather than an error, so callers can test
 		// Count; callers that index [0] or [index] need the file to exist.
-		TextAsset test = Resources.Load(folder + "/" + index.ToString()) as TextAsset;
+		TextAsset emailFile = Resources.Load(folder + "/" + index.ToString()) as TextAsset;
 		
-		if (test)
+		if (emailFile)
 		{
-			return TextFiles.TextManager.ExtractTextFromFile(test);			
+			return TextFiles.TextManager.ExtractTextFromFile(emailFile);			
 		}
 
         else

@@ -147,12 +147,12 @@ namespace CoreValues
 
             using (FileStream file = File.Open(Application.persistentDataPath + "/sorsUnlocks.dat", FileMode.OpenOrCreate))
             {
-                SavedData SaveSaveData = (SavedData)bf.Deserialize(file);
-                bf.Serialize(file, SaveSaveData);
+                SavedData savedData = (SavedData)bf.Deserialize(file);
+                bf.Serialize(file, savedData);
 
                 file.Close();
 
-                return SaveSaveData;
+                return savedData;
             }
 
         }

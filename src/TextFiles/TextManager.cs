@@ -40,7 +40,7 @@ namespace TextFiles
         {
             List<List<string>> newTextList = new List<List<string>>();
             char delimiterChar = '$';
-            char removeQuotes = ',';
+            char commaChar = ',';
 
             string[] strings = text.text.Split(delimiterChar);
 
@@ -49,7 +49,7 @@ namespace TextFiles
             {
                 strings[i] = strings[i].TrimEnd();
 
-                string[] commas = strings[i].Split(removeQuotes);
+                string[] commas = strings[i].Split(commaChar);
 
                 List<string> commaList = new List<string>();
 
