@@ -147,12 +147,12 @@ namespace CoreValues
 
             using (FileStream file = File.Open(Application.persistentDataPath + "/sorsUnlocks.dat", FileMode.OpenOrCreate))
             {
-                SavedData SaveSaveData = (SavedData)bf.Deserialize(file);
-                bf.Serialize(file, SaveSaveData);
+                SavedData savedData = (SavedData)bf.Deserialize(file);
+                bf.Serialize(file, savedData);
 
                 file.Close();
 
-                return SaveSaveData;
+                return savedData;
             }
 
         }
@@ -163,7 +163,6 @@ namespace CoreValues
             BinaryFormatter bf = new BinaryFormatter();
             FileStream file;
 
-            string fileName = playerStats.playerName;
             try
             {
 

@@ -14,7 +14,6 @@ namespace TextFiles
         {
             List<string> newTextList = new List<string>();
             char delimiterChar = '$';
-            char removeQuotes = '"';
 
             // Everything before the first '$' is ignored. For example, "x$,a $b" gives ["a", "b"].
             string[] strings = text.text.Split(delimiterChar);
@@ -41,7 +40,7 @@ namespace TextFiles
         {
             List<List<string>> newTextList = new List<List<string>>();
             char delimiterChar = '$';
-            char removeQuotes = ',';
+            char commaChar = ',';
 
             string[] strings = text.text.Split(delimiterChar);
 
@@ -50,7 +49,7 @@ namespace TextFiles
             {
                 strings[i] = strings[i].TrimEnd();
 
-                string[] commas = strings[i].Split(removeQuotes);
+                string[] commas = strings[i].Split(commaChar);
 
                 List<string> commaList = new List<string>();
 
