@@ -1,7 +1,4 @@
 using UnityEngine;
-using System;
-using TextFiles;
-using CoreValues;
 
 /// <summary>
 /// Fixed tutorial hint about console commands, set once at start.

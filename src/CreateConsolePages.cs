@@ -1,9 +1,6 @@
 using UnityEngine;
-using System;
 using System.Linq;
-using System.Linq.Expressions;
 using System.Collections.Generic;
-using CoreValues;
 using TextFiles;
 
 /// <summary>

@@ -1,6 +1,4 @@
 using UnityEngine;
-using TextFiles;
-using CoreValues;
 
 /// <summary>
 /// Fills in the colour key for treatment costs using rich text colour tags.

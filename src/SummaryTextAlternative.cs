@@ -1,5 +1,4 @@
 using UnityEngine;
-using System.Linq.Expressions;
 using CoreValues;
 
 /// <summary>

@@ -1,6 +1,4 @@
 using UnityEngine;
-using System.Linq.Expressions;
-using CoreValues;
 
 /// <summary>
 /// Plays the pass or fail sound once, when the status text first shows up.

@@ -1,7 +1,5 @@
 using UnityEngine;
-using System;
 using System.Linq;
-using System.Linq.Expressions;
 using System.Collections.Generic;
 using TextFiles;
 using CoreValues;

@@ -1,7 +1,4 @@
 using UnityEngine;
-using System.Linq.Expressions;
-using TextFiles;
-using CoreValues;
 
 /// <summary>
 /// Writes message into the text, typed out by AutoType or shown at once, with line breaks inserted

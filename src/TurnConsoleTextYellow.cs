@@ -1,8 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using System.Linq.Expressions;
-using System.Collections.Generic;
-using CoreValues;
 
 /// <summary>
 /// Tutorial loop: after "&gt;lifestyle advice" is typed, the text turns the given colour, types

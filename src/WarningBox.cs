@@ -1,9 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using Vectrosity;
-using UnityEngine.UI;
-using Newtonsoft.Json;
 
 public class WarningBox : MonoBehaviour
 {

@@ -1,8 +1,6 @@
 using UnityEngine;
 using CoreValues;
 using System.Collections.Generic;
-using TextFiles;
-using System.Linq;
 
 /// <summary>
 /// Builds the feedback after a diagnosis: what was missed, wrongly prescribed and correctly
