@@ -45,8 +45,7 @@ public class CreateConsolePages : MonoBehaviour
     {
         List<string> line = new List<string>();
 
-        char ch = ',';                  
-        string[] strArray = s.Split(ch);  
+        string[] strArray = s.Split(',');  
 
         strArray = strArray.Where(x => !string.IsNullOrEmpty(x)).ToArray();
 

@@ -386,8 +386,7 @@ public class CurrentPatient : MonoBehaviour
             }
             else
             {
-                bool[] falseBool = new bool[3]; //3 x false
-                return falseBool;
+                return new bool[3]; //3 x false
             }
         }
     }

@@ -22,8 +22,7 @@ public class GoToTreatmentRoom : MonoBehaviour {
         {
             GetComponent<AudioSource>().PlayOneShot(select);
         }//end if
-        GameObject findPlayerStats = GameObject.Find("Player Stats");
-        PlayerStats playerStatsScript = findPlayerStats.GetComponent<PlayerStats>();
+        PlayerStats playerStatsScript = GameObject.Find("Player Stats").GetComponent<PlayerStats>();
         // Priority emails are removed before leaving the mail scene.
         playerStatsScript.RemovePriorityEmails();
         loadingScreen.show();

@@ -92,8 +92,7 @@ public class TreatmentRoomTargetTextDisplay : MonoBehaviour
 		
 		currentObjectives.Clear();
 
-		char									ch			=	',';					//Our seperate char
-		string[]							strArray			=	currentObjectove.Split(ch);
+		string[]							strArray			=	currentObjectove.Split(',');
 
 		// Empty pieces from doubled or trailing commas are dropped before parsing, e.g. "12,80,"
 		// gives 12 and 80.

@@ -50,9 +50,7 @@ public class WarningBox : MonoBehaviour
 
         // A faster bed shortens the delay, e.g. delayBefore 3 and bedMovementSpeed 1 give a 2
         // second wait.
-        float waitTime = delayBefore - playerStats.bedMovementSpeed;
-
-        yield return new WaitForSeconds(waitTime);
+        yield return new WaitForSeconds(delayBefore - playerStats.bedMovementSpeed);
         warning.SetActive(true);
 
         // DeactivateWarning destroys the vector lines, so they must be rebuilt on every showing
