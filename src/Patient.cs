@@ -44,13 +44,13 @@ public class Patient
         }
     }
     /// <summary>
-    /// Builds a patient for game level i. Levels 0 to 13 add conditions step by step, and 96 to 99
+    /// Builds a patient of type patientType. Levels 0 to 13 add conditions step by step, and 96 to 99
     /// are fixed or forced setups. Any other value gets only an age, a gender and chat words.
     /// Within a level, conditions are appended in this order: lifestyle, diabetes, osteoporosis,
     /// breast, GU cancers, HIV. The later checks read entries added by the earlier ones, so this
     /// order must be kept.
     /// </summary>
-    public Patient(int i)
+    public Patient(int patientType)
     {
 
         string[] cancerConditions ={
@@ -67,11 +67,11 @@ public class Patient
         // GET_MIN_AGE to GET_MAX_AGE minus one.
         age = Random.Range(CoreValues.ValueManager.GET_MIN_AGE, CoreValues.ValueManager.GET_MAX_AGE);
         // Level 0 adds no conditions. The patient keeps only age, gender and chat words.
-        if (i == 0)
+        if (patientType == 0)
         {
             needsLifeAdvice = false;
         }
-        if (i == 1)
+        if (patientType == 1)
         {
             osteo = false;
             // Random.Range(1, 3) returns 1 or 2 because the upper bound is excluded. That gives an
@@ -87,7 +87,7 @@ public class Patient
                 patientConditions.Add(CoreValues.ValueManager.GET_LIFESTYLE_ADVICE);
             }
         }
-        if (i == 2)
+        if (patientType == 2)
         {
             int alcohol = Random.Range(1, 3);
             if (alcohol == 1)
@@ -110,7 +110,7 @@ public class Patient
             else
                 diabetes = false;
         }
-        if (i == 3)
+        if (patientType == 3)
         {
             int alcohol = Random.Range(1, 3);
             if (alcohol == 1)
@@ -134,7 +134,7 @@ public class Patient
             else
                 diabetes = false;
         }
-        if (i == 4)
+        if (patientType == 4)
         {
             int alcohol = Random.Range(1, 3);
             if (alcohol == 1)
@@ -171,7 +171,7 @@ public class Patient
             else
                 osteo = false;
         }
-        if (i == 5)
+        if (patientType == 5)
         {
             int alcohol = Random.Range(1, 3);
             if (alcohol == 1)
@@ -208,7 +208,7 @@ public class Patient
                 osteo = false;
 
         }
-        if (i == 6)
+        if (patientType == 6)
         {
             int alcohol = Random.Range(1, 3);
             if (alcohol == 1)
@@ -249,7 +249,7 @@ public class Patient
             else
                 osteo = false;
         }
-        if (i == 7)
+        if (patientType == 7)
         {
             int alcohol = Random.Range(1, 3);
             if (alcohol == 1)
@@ -298,7 +298,7 @@ public class Patient
             }
         }
 
-        if (i == 8)
+        if (patientType == 8)
         {
             int alcohol = Random.Range(1, 3);
             if (alcohol == 1)
@@ -353,7 +353,7 @@ public class Patient
                     patientConditions.Add (CoreValues.ValueManager.GET_PREOPCHEMO);
             }
         }
-        if (i == 9)
+        if (patientType == 9)
         {
             int alcohol = Random.Range(1, 3);
             if (alcohol == 1)
@@ -394,7 +394,7 @@ public class Patient
 
 
 
-            float chanceOfosteo;
+            float chanceOfBreast;
 
             // RandomNumber returns 0 or 1, and 1 means male. Setting gender here means the random
             // pick after the level blocks is skipped.
@@ -402,12 +402,12 @@ public class Patient
             if (genderint == 1)
             {
                 gender = CoreValues.ValueManager.GET_MALEGENDER;
-                chanceOfosteo = CoreValues.ValueManager.get_chanceOfBreastMale;
+                chanceOfBreast = CoreValues.ValueManager.get_chanceOfBreastMale;
             }
             else
             {
                 gender = CoreValues.ValueManager.GET_FEMALEGENDER;
-                chanceOfosteo = CoreValues.ValueManager.get_chanceOfBreastFemale;
+                chanceOfBreast = CoreValues.ValueManager.get_chanceOfBreastFemale;
             }
             float chanceLikelyGU = Random.Range(0.0f, 1.0f);
             if (chanceLikelyGU < CoreValues.ValueManager.get_chanceOfGuCancers)
@@ -431,7 +431,7 @@ public class Patient
             }
         }
 
-        if (i == 10)
+        if (patientType == 10)
         {
             int alcohol = Random.Range(1, 3);
             if (alcohol == 1)
@@ -519,7 +519,7 @@ public class Patient
             }
         }
 
-        if (i == 11)
+        if (patientType == 11)
         {
             int alcohol = Random.Range(1, 3);
             if (alcohol == 1)
@@ -611,7 +611,7 @@ public class Patient
             }
         }
 
-        if (i == 12)
+        if (patientType == 12)
         {
             int alcohol = Random.Range(1, 3);
             if (alcohol == 1)
@@ -701,7 +701,7 @@ public class Patient
             }
         }
 
-        if (i == 13)
+        if (patientType == 13)
         {
             int alcohol = Random.Range(1, 3);
             if (alcohol == 1)
@@ -808,7 +808,7 @@ public class Patient
         }
         // Fixed setup that gives every condition at once, including the special cart. Gender is
         // still picked at random afterwards.
-        if (i == 99)
+        if (patientType == 99)
         {
             needsLifeAdvice = true;
             patientConditions.Add(CoreValues.ValueManager.GET_LIFESTYLE_ADVICE);
@@ -832,7 +832,7 @@ public class Patient
             patientConditions.Add(CoreValues.ValueManager.GET_HIV);
             patientConditions.Add(CoreValues.ValueManager.GET_SPECIAL_CART);
         }
-        if (i == 98)
+        if (patientType == 98)
         {
             int alcohol = Random.Range(1, 3);
             if (alcohol == 1)
@@ -873,7 +873,7 @@ public class Patient
         }
         // Same as the GU levels but without gender-specific breast cancer. Pre-op chemo is added
         // only when chemotherapy and surgery was not rolled.
-        if (i == 97)
+        if (patientType == 97)
         {
             int alcohol = Random.Range(1, 3);
             if (alcohol == 1)
@@ -928,7 +928,7 @@ public class Patient
 					patientConditions.Add (CoreValues.ValueManager.GET_PREOPCHEMO);
             }
         }
-        if (i == 96)
+        if (patientType == 96)
         {
             int alcohol = Random.Range(1, 3);
             if (alcohol == 1)
