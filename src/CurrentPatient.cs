@@ -290,21 +290,21 @@ public class CurrentPatient : MonoBehaviour
     //Create the patient's visible appearance
     private void CreateMalePatientAppearance(int age)
     {
-        Object[] gender;
+        Object[] patientModels;
         // Age 65 and over draws from the older model arrays.
         if (age < 65)
         {
-            gender = differentPatientsMale;
+            patientModels = differentPatientsMale;
         }
         else
         {
-            gender = oldPatientsMale;
+            patientModels = oldPatientsMale;
         }
         
         // Range(int, int) excludes the maximum, so the index is valid; an empty array would throw
         // at the indexing.
-        int index = Mathf.Abs(UnityEngine.Random.Range(0, gender.Length));
-        patientAnimation = Instantiate(gender[index]) as GameObject;
+        int index = Mathf.Abs(UnityEngine.Random.Range(0, patientModels.Length));
+        patientAnimation = Instantiate(patientModels[index]) as GameObject;
         patientAnimation.transform.localPosition = transform.localPosition;
         // Setting parent keeps world position, so the model stays at this object's local position
         // as read in bed space.
@@ -313,18 +313,18 @@ public class CurrentPatient : MonoBehaviour
 
     private void CreateFemalePatientAppearance(int age)
     {
-        Object[] gender;
+        Object[] patientModels;
         if (age < 65)
         {
-            gender = differentPatientsFemale;
+            patientModels = differentPatientsFemale;
         }
         else
         {
-            gender = oldPatientsFemale;
+            patientModels = oldPatientsFemale;
         }
 
-        int index = Mathf.Abs(UnityEngine.Random.Range(0, gender.Length));
-        patientAnimation = Instantiate(gender[index]) as GameObject;
+        int index = Mathf.Abs(UnityEngine.Random.Range(0, patientModels.Length));
+        patientAnimation = Instantiate(patientModels[index]) as GameObject;
         patientAnimation.transform.localPosition = transform.localPosition;
         patientAnimation.transform.parent = bed.transform;
     }
