@@ -70,9 +70,9 @@ public class GetPlayerInputRegex : MonoBehaviour
     /// Expects at least two characters. The first is always dropped, and so is a space after it, so
     /// "&gt; next" and "&gt;next" both give "next".
     /// </summary>
-    public void searchPlayerInput(string a)
+    public void searchPlayerInput(string userInput)
     {
-        string commandFromInput = a.ToLower();
+        string commandFromInput = userInput.ToLower();
         if (commandFromInput[1] == ' ') commandFromInput = commandFromInput.Substring(2);
         else commandFromInput = commandFromInput.Substring(1); // e.g. if playerInput was " c a" then command is "ca" or "c"
         commandToBeDone = string.Empty;
@@ -296,9 +296,9 @@ public class GetPlayerInputRegex : MonoBehaviour
                 if (thisPatientDiagnosis.Count > 0)
                 {
                     // "remove" undoes only the most recent selection and turns it back to green.
-                    string r = thisPatientDiagnosis[thisPatientDiagnosis.Count - 1];
+                    string lastSelected = thisPatientDiagnosis[thisPatientDiagnosis.Count - 1];
                     GameObject changeGOColor;
-                    if (consoleOptionObjects.TryGetValue(r, out changeGOColor))
+                    if (consoleOptionObjects.TryGetValue(lastSelected, out changeGOColor))
                     {
                         changeGOColor.GetComponent<TextMesh>().color = Color.green;
                         string oldText = changeGOColor.GetComponent<TextMesh>().text;
