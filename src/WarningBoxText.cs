@@ -38,13 +38,13 @@ public class WarningBoxText : MonoBehaviour
             // emergency care.
             bool serious = patientConditions.Count > 4 ? true : false;
 
-            string temp = string.Empty;
+            string warningText = string.Empty;
 
 
 
             if (patientConditions.Count == 0)
             {
-                temp = colorStart + "Patient was healthy" + colorEnd;
+                warningText = colorStart + "Patient was healthy" + colorEnd;
             }
             else
             {
@@ -57,11 +57,11 @@ public class WarningBoxText : MonoBehaviour
                 {
                     if (discharged)
                     {
-                        temp = "<size=17><color=yellow>You missed (selections not applied as patient discharged):</color></size>\n";
+                        warningText = "<size=17><color=yellow>You missed (selections not applied as patient discharged):</color></size>\n";
                     }
                     else
                     {
-                        temp = "<color=yellow>You missed:</color>\n";
+                        warningText = "<color=yellow>You missed:</color>\n";
                     }
                   
                     for (int i = 0; i < comparison[2].Count; i++)
@@ -70,7 +70,7 @@ public class WarningBoxText : MonoBehaviour
                         {
                             string end = CheckIfCondition(comparison[2][i]) ? string.Empty : " <color=white>(treatment)</color>";
 
-                            temp += colorStart + comparison[2][i] + end + colorEnd + "\n";
+                            warningText += colorStart + comparison[2][i] + end + colorEnd + "\n";
                         }
                     }
                 }
@@ -78,7 +78,7 @@ public class WarningBoxText : MonoBehaviour
                 // Wrong prescriptions are listed only when nothing was missed.
                 if (comparison[1].Count > 0 && comparison[2].Count == 0)
                 {
-                    temp += "<color=yellow>You incorrectly prescribed:</color>\n";
+                    warningText += "<color=yellow>You incorrectly prescribed:</color>\n";
 
                     string falseConditions = string.Empty;
                     string falseTreatments;
@@ -122,16 +122,16 @@ public class WarningBoxText : MonoBehaviour
                         falseTreatments += "\n";
                     }
 
-                    temp += falseConditions;
+                    warningText += falseConditions;
                     if (containedIncorrectTreatment)
                     {
-                        temp += falseTreatments;
+                        warningText += falseTreatments;
                     }
                 }
 
                 if (comparison[0].Count > 0)
                 {
-                    temp += "<color=yellow>You correctly prescribed:</color>\n";
+                    warningText += "<color=yellow>You correctly prescribed:</color>\n";
 
                     string correctConditions = string.Empty;
                     string correctTreatments;
@@ -171,16 +171,16 @@ public class WarningBoxText : MonoBehaviour
                         correctTreatments += "\n";
                     }
 
-                    temp += correctConditions;
+                    warningText += correctConditions;
 
                     if (containedTreatment)
                     {
-                        temp += correctTreatments;
+                        warningText += correctTreatments;
                     }
                 }
             }
 
-            warning = temp;
+            warning = warningText;
             WriteWarning(warning, overDiagnosed, patientCaught, serious, discharged);
         }  
     }
