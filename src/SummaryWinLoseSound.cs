@@ -19,18 +19,18 @@ public class SummaryWinLoseSound : MonoBehaviour
 	// Update is called once per frame
 	void Update () 
 	{
-		string check = GetComponent<TextMesh>().text;
-		string str = GetComponent<AutoType>().message;
+		string shownText = GetComponent<TextMesh>().text;
+		string statusMessage = GetComponent<AutoType>().message;
 
 
 		// played is never reset, so at most one sound plays for this object's life.
-		if(check.Length > 0 && str == ("Status: Pass") && !played)
+		if(shownText.Length > 0 && statusMessage == ("Status: Pass") && !played)
 		{
 			audio.PlayOneShot(pass);
 			played = true;
 		}
 
-		if(check.Length > 0 && str == ("Status: Fail") && !played)
+		if(shownText.Length > 0 && statusMessage == ("Status: Fail") && !played)
 		{
 			audio.PlayOneShot(fail);
 			played = true;
