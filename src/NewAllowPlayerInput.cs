@@ -59,7 +59,7 @@ public class NewAllowPlayerInput : MonoBehaviour
             {
                 foreach (char c in Input.inputString)
                 {
-                    playerEnterName(c);
+                    playerEnterChar(c);
 
 
                 }
@@ -69,7 +69,7 @@ public class NewAllowPlayerInput : MonoBehaviour
 
     }
 
-    private void playerEnterName(char c)
+    private void playerEnterChar(char c)
     {
 
         //cancel this command if the player wants to access the main console while running one of the preliminary tasks
