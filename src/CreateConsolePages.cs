@@ -1,9 +1,6 @@
 using UnityEngine;
-using System;
 using System.Linq;
-using System.Linq.Expressions;
 using System.Collections.Generic;
-using CoreValues;
 using TextFiles;
 
 /// <summary>
@@ -48,8 +45,7 @@ public class CreateConsolePages : MonoBehaviour
     {
         List<string> line = new List<string>();
 
-        char ch = ',';                  
-        string[] strArray = s.Split(ch);  
+        string[] strArray = s.Split(',');  
 
         strArray = strArray.Where(x => !string.IsNullOrEmpty(x)).ToArray();
 

@@ -1,7 +1,5 @@
 using UnityEngine;
-using System;
 using System.Linq;
-using System.Linq.Expressions;
 using System.Collections.Generic;
 using TextFiles;
 using CoreValues;
@@ -94,8 +92,7 @@ public class TreatmentRoomTargetTextDisplay : MonoBehaviour
 		
 		currentObjectives.Clear();
 
-		char									ch			=	',';					//Our seperate char
-		string[]							strArray			=	currentObjectove.Split(ch);
+		string[]							strArray			=	currentObjectove.Split(',');
 
 		// Empty pieces from doubled or trailing commas are dropped before parsing, e.g. "12,80,"
 		// gives 12 and 80.

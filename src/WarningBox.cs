@@ -1,9 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using Vectrosity;
-using UnityEngine.UI;
-using Newtonsoft.Json;
 
 public class WarningBox : MonoBehaviour
 {
@@ -53,9 +50,7 @@ public class WarningBox : MonoBehaviour
 
         // A faster bed shortens the delay, e.g. delayBefore 3 and bedMovementSpeed 1 give a 2
         // second wait.
-        float waitTime = delayBefore - playerStats.bedMovementSpeed;
-
-        yield return new WaitForSeconds(waitTime);
+        yield return new WaitForSeconds(delayBefore - playerStats.bedMovementSpeed);
         warning.SetActive(true);
 
         // DeactivateWarning destroys the vector lines, so they must be rebuilt on every showing
