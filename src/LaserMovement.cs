@@ -49,7 +49,7 @@ public class LaserMovement : MonoBehaviour
         // the laser vertically.
         reverse = playerStats.level == CoreValues.ValueManager.GetLevelRoboGUIReversed ? true : false;
 
-        // The z component holds the time, not depth; oldPos is not read in the shown code.
+        // The z component holds the time, not depth; oldPos is not read.
         oldPos = new Vector3(Input.mousePosition.x, Input.mousePosition.y, Time.time);
     }
 	
