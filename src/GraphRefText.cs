@@ -1,6 +1,4 @@
 using UnityEngine;
-using TextFiles;
-using CoreValues;
 
 /// <summary>
 /// Fixed hint pointing at the graph area, set once at start.

@@ -1,6 +1,4 @@
 using UnityEngine;
-using TextFiles;
-using CoreValues;
 
 /// <summary>
 /// Fixed hint telling the player to read graph patterns.

@@ -1,5 +1,4 @@
 using UnityEngine;
-using System;
 
 //this script is attached to the view graph button to show the disease information disease graph and to return to the 
 //disease intro

@@ -1,5 +1,4 @@
 using UnityEngine;
-using TextFiles;
 using CoreValues;
 
 /// <summary>
