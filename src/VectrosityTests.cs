@@ -52,7 +52,7 @@ public class VectrosityTests : MonoBehaviour
         Vector3 posS1 = cam.WorldToScreenPoint(new Vector3(transform.position.x, transform.position.y, transform.position.z));
 
         Vector3 pos1 = cam.WorldToScreenPoint(new Vector3(transform.position.x - extentsX, transform.position.y + extentsY, transform.position.z));
-        vect2 = (Vector2)new Vector3(pos1.x, pos1.y, pos1.z);
+        vect2 = new Vector3(pos1.x, pos1.y, pos1.z);
 
         Vector3 pos2 = cam.WorldToScreenPoint(new Vector3(transform.position.x + extentsX, transform.position.y + extentsY, transform.position.z));
         vect3 = new Vector2(pos2.x, pos2.y);
