@@ -136,9 +136,7 @@ public class DiseaseScan : MonoBehaviour
 		float randomFloat = UnityEngine.Random.Range(0f, 1f);
 		// Noise is produced when the roll is at or below scanNoiseCopy, so 0.2 gives about a 20%
 		// chance.
-		bool createNoisePoints = randomFloat > playerStats.scanNoiseCopy ? false : true;
-
-		return createNoisePoints;
+		return randomFloat > playerStats.scanNoiseCopy ? false : true;
 	}
 
 	protected virtual void PlayAudio(string s)
