@@ -12,7 +12,7 @@ public class YGraphLineLerp : MonoBehaviour
     public float smooth = 5;
 
     private Transform lineScale;
-    private UISprite rightArrow;
+    private UISprite topArrow;
     private WMG_Axis_Graph wmgAxis;
 
     bool createGraph;
@@ -34,8 +34,8 @@ public class YGraphLineLerp : MonoBehaviour
         // seconds at speed 1.
         end = new Vector3(3, 200, 1);
 
-        rightArrow = GameObject.Find("TopArrow").GetComponent<UISprite>();
-        rightArrow.enabled = false;
+        topArrow = GameObject.Find("TopArrow").GetComponent<UISprite>();
+        topArrow.enabled = false;
     }
 
     public void startGraph()
@@ -60,7 +60,7 @@ public class YGraphLineLerp : MonoBehaviour
             // clamped Lerp reaches once fracJourney is 1 or more.
             if(lineScale.localScale == end)
             {
-                rightArrow.enabled = true;
+                topArrow.enabled = true;
                 wmgAxis.hideXTicks = false;
                 wmgAxis.hideYTicks = false;
                 wmgAxis.hideXLabels = false;
