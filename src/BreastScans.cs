@@ -66,12 +66,12 @@ public class BreastScans : DiseaseScan
         // Each y range below uses the int overload with an exclusive maximum; example
         // Random.Range(2, 5) gives 2, 3 or 4.
         int xValue = BREASTPOINTS[Random.Range(0, 5)];
-        var breastHolder = DoesPatientHaveBreast();
+        var hasBreastCancer = DoesPatientHaveBreast();
         var preOpChemoHolder = DoesPatientNeedPreOpChemo();
         //normal
         if (xValue == BREASTPOINTS[0])
         {
-            if (breastHolder)
+            if (hasBreastCancer)
             {
                 //fibroid version
                 graphPoint = Random.Range(2, 5);
@@ -85,7 +85,7 @@ public class BreastScans : DiseaseScan
         //fibroig
         if (xValue == BREASTPOINTS[1])
         {
-            if (breastHolder)
+            if (hasBreastCancer)
             {
                 //fibroid version
                 graphPoint = Random.Range(2, 4);
@@ -99,7 +99,7 @@ public class BreastScans : DiseaseScan
         //breast cancer graph left
         if (xValue == BREASTPOINTS[2])
         {
-            if (breastHolder)
+            if (hasBreastCancer)
             {
                 //fibroid version
                 graphPoint = Random.Range(3, 6);
@@ -113,7 +113,7 @@ public class BreastScans : DiseaseScan
         //breast cancer graph right
         if (xValue == BREASTPOINTS[3])
         {
-            if (breastHolder)
+            if (hasBreastCancer)
             {
                 //fibroid version
                 graphPoint = Random.Range(3, 7);
@@ -127,7 +127,7 @@ public class BreastScans : DiseaseScan
         //vevere dysplasia
         if (xValue == BREASTPOINTS[4])
         {
-            if (breastHolder)
+            if (hasBreastCancer)
             {
                 //fibroid version
                 graphPoint = Random.Range(2, 4);
