@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using System.Linq;
 
 //this script passes each disease's texts to the objects on that disease's page
 public class PassDiseaseTextToObjects : MonoBehaviour
