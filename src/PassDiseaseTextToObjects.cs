@@ -12,7 +12,7 @@ public class PassDiseaseTextToObjects : MonoBehaviour
 	public GameObject[] objects;
 	public ColourLerpMaterial colourLerp;
 	int level;
-	bool startAtZero;
+	bool highlightersAdded;
     public bool inTreatmentRoom;
     public bool osteo;
     public int diseaseIndex;
@@ -86,9 +86,9 @@ public class PassDiseaseTextToObjects : MonoBehaviour
         {
             //if the user is on that page for the first time
             List<int> highlight = CheckForFlashingHighighter();
-            // startAtZero is set once highlighters have been spawned, so they are added only on
+            // highlightersAdded is set once highlighters have been spawned, so they are added only on
             // the first opening of this page and never stacked on later openings.
-            if (highlight.Count > 0 && !startAtZero)
+            if (highlight.Count > 0 && !highlightersAdded)
             {
                 for (int i = 0; i < highlight.Count; i++)
                 {
@@ -103,7 +103,7 @@ public class PassDiseaseTextToObjects : MonoBehaviour
                     highlihterObj.GetComponent<ColourLerpMaterial>().StartLerp();
                 }
 
-                startAtZero = true;
+                highlightersAdded = true;
             }                    
         }
         
