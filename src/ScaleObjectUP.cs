@@ -16,7 +16,7 @@ public class ScaleObjectUP : MonoBehaviour {
     private float y;
     public bool scaling;
     private AudioSource audioSource;
-    private bool audio;
+    private bool hasAudio;
     public bool scaleOnStart;
     private bool scalingDown, scalingX;
     private float intermediateY;
@@ -36,12 +36,12 @@ public class ScaleObjectUP : MonoBehaviour {
         if (GetComponent<AudioSource>())
         {
             audioSource = GetComponent<AudioSource>();
-            audio = true;
+            hasAudio = true;
             // Kept muted until a scale-up begins, so the clip stays silent before the animation.
             audioSource.mute = true;
         }
         else
-            audio = false;
+            hasAudio = false;
 
         if (scaleOnStart)
             scaleUP('x');
@@ -81,11 +81,11 @@ public class ScaleObjectUP : MonoBehaviour {
         }
     }
 
-    public void scaleUP(char a)
+    public void scaleUP(char axis)
     {
         // The y phase only starts straight after the x phase; calling this with 'y' at any other
         // time does nothing.
-        if(a == 'y' && scalingX)
+        if(axis == 'y' && scalingX)
         {
              start = new Vector3(transform.localScale.x, intermediateY, transform.localScale.z);
 
@@ -97,13 +97,13 @@ public class ScaleObjectUP : MonoBehaviour {
             scaling = true;
             scalingDown = false;
 
-            if(audio)
+            if(hasAudio)
             {
                 audioSource.mute = false;
                 audioSource.Play();
             }
         }
-        else if (a == 'x')
+        else if (axis == 'x')
         {
             start = new Vector3(0, intermediateY, transform.localScale.z);
             tempEnd = new Vector3(endValue.x, intermediateY, transform.localScale.z);
@@ -117,7 +117,7 @@ public class ScaleObjectUP : MonoBehaviour {
             scalingDown = false;
             scalingX = true;
 
-            if (audio)
+            if (hasAudio)
             {
                 audioSource.mute = false;
                 audioSource.Play();
@@ -149,7 +149,7 @@ public class ScaleObjectUP : MonoBehaviour {
         foreach (TextMesh textMesh in textMeshes)
             textMesh.text = " ";
 
-        if (audio)
+        if (hasAudio)
             audioSource.mute = true;
     }
 }
