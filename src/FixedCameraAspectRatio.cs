@@ -18,11 +18,11 @@ public class FixedCameraAspectRatio : MonoBehaviour {
     }
 
     public void SwitchToWide() {
-        float he = 1.6f;
-        float wi = (float)Screen.width / (float)Screen.height;
+        float targetAspect = 1.6f;
+        float windowAspect = (float)Screen.width / (float)Screen.height;
         // Ratio of screen aspect to target, e.g. 1280x720 against 1.6 gives 1.78/1.6, about 1.11,
         // so bars go at the sides.
-        scaleHeight = wi / he;
+        scaleHeight = windowAspect / targetAspect;
         Camera camera = gameObject.GetComponent<Camera>();
 
         // Below 1 the screen is narrower than the target, so bars go at the top and bottom and the
@@ -49,9 +49,9 @@ public class FixedCameraAspectRatio : MonoBehaviour {
     public void SwitchTo169() {
         // 16:9 as a decimal; 1024x768 gives 1.33/1.78, about 0.75, so the view is 75% high and
         // starts at 0.125.
-        float he = 1.7777778f;
-        float wi = (float)Screen.width / (float)Screen.height;
-        scaleHeight = wi / he;        
+        float targetAspect = 1.7777778f;
+        float windowAspect = (float)Screen.width / (float)Screen.height;
+        scaleHeight = windowAspect / targetAspect;        
         Camera camera = gameObject.GetComponent<Camera>();
 
         if (scaleHeight < 1.0f) {
