@@ -1,6 +1,4 @@
 using UnityEngine;
-using TextFiles;
-using CoreValues;
 
 /// <summary>
 /// Fixed hint on using the mouse scanner, set once at start.
