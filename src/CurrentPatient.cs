@@ -51,27 +51,27 @@ public class CurrentPatient : MonoBehaviour
 
     private bool IsPatientHistoryAvailable()
     {
-        return playerStats.level >= CoreValues.ValueManager.GetLevelPatientHistoryAvailable ? true : false;
+        return playerStats.level >= CoreValues.ValueManager.GetLevelPatientHistoryAvailable;
     }
 
     private bool IsGraphAvailable()
     {
-        return playerStats.level >= CoreValues.ValueManager.GetLevelGraphIsAvailable ? true : false;
+        return playerStats.level >= CoreValues.ValueManager.GetLevelGraphIsAvailable;
     }
 
     private bool IsChatAvaialble()
     {
-        return playerStats.level >= CoreValues.ValueManager.GetLevelPatientChatAppears ? true : false;
+        return playerStats.level >= CoreValues.ValueManager.GetLevelPatientChatAppears;
     }
 
     private bool IsHivAvailable()
     {
-        return playerStats.level >= CoreValues.ValueManager.GetLevelHIVAppears ? true : false;
+        return playerStats.level >= CoreValues.ValueManager.GetLevelHIVAppears;
     }
 
     private bool isFSCAvailable()
     {
-        return playerStats.level >= CoreValues.ValueManager.GetLevelSingleFSCAppears ? true : false;
+        return playerStats.level >= CoreValues.ValueManager.GetLevelSingleFSCAppears;
     }
 
     //Called when a new patient arrives to clear the graph points

@@ -84,7 +84,7 @@ public class DiseaseScan : MonoBehaviour
 
 	protected bool IsGraphAvailable()
 	{
-		return playerStats.level >= CoreValues.ValueManager.GetLevelGraphIsAvailable ? true : false;
+		return playerStats.level >= CoreValues.ValueManager.GetLevelGraphIsAvailable;
 	}
 
 	protected virtual void OnTriggerEnter2D(Collider2D other)
@@ -136,7 +136,7 @@ public class DiseaseScan : MonoBehaviour
 		float randomFloat = UnityEngine.Random.Range(0f, 1f);
 		// Noise is produced when the roll is at or below scanNoiseCopy, so 0.2 gives about a 20%
 		// chance.
-		return randomFloat > playerStats.scanNoiseCopy ? false : true;
+		return randomFloat <= playerStats.scanNoiseCopy;
 	}
 
 	protected virtual void PlayAudio(string s)

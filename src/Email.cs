@@ -378,7 +378,7 @@ public class Email
         }
 
         //check to see what type of special email, and if it's a one use email. Then, perform the appropriate action. 
-        bool admin = nameForRef == ValueManager.GET_ADMIN ? true : false;
+        bool admin = nameForRef == ValueManager.GET_ADMIN;
         body = InsertTempCheatWord(body, tempCheatWordType, unlockedCheatWord, admin);
         newEmail = true;
 

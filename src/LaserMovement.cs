@@ -47,7 +47,7 @@ public class LaserMovement : MonoBehaviour
         locked = true; //Begin locked so player cannot move the laser / crosshair until they have clicked
         // On the reversed level the mouse x and y are swapped, so horizontal mouse motion moves
         // the laser vertically.
-        reverse = playerStats.level == CoreValues.ValueManager.GetLevelRoboGUIReversed ? true : false;
+        reverse = playerStats.level == CoreValues.ValueManager.GetLevelRoboGUIReversed;
 
         // The z component holds the time, not depth; oldPos is not read.
         oldPos = new Vector3(Input.mousePosition.x, Input.mousePosition.y, Time.time);

@@ -187,7 +187,7 @@ public class PlayerStats : MonoBehaviour {
 
         // With patientChatPassed false the chance is 0, and Random.Range(0f, 1f) is never below 0,
         // so a wrong answer is then never forgiven.
-        bool answerCheatCaught = ChanceOfPatientBeingCaughtBeforeComplaint() > randomChanceOfAnswerCheatBeingCaught ? true : false;
+        bool answerCheatCaught = ChanceOfPatientBeingCaughtBeforeComplaint() > randomChanceOfAnswerCheatBeingCaught;
 		
 		// An empty entry for a patient with no conditions counts as right, and the catch cheat
 		// passes any one diagnosis and is then used up.
@@ -272,7 +272,7 @@ public class PlayerStats : MonoBehaviour {
 		// snapshot must be taken before any branch runs.
 		if (onChoicePatientNow)
 		{
-			choicePatientRight = correctDiagnoses > dailyCorrectDiagnosesCopy ? true : false;
+			choicePatientRight = correctDiagnoses > dailyCorrectDiagnosesCopy;
 			onChoicePatientNow = false;
 			choicePatientSeen = true;
 		}
@@ -444,14 +444,14 @@ public class PlayerStats : MonoBehaviour {
 		// in pairs of file 0 then file 1.
 		if (getAccuracyReward)
 			{
-				RewardEmails = GetNewEmails(01, folder);
+				RewardEmails = GetNewEmails(1, folder);
 				getAccuracyReward = false;
 				email.Add(new Email(RewardEmails[0], 0));
 			}
 
 		else
 			{
-				RewardEmails = GetNewEmails(00, folder);
+				RewardEmails = GetNewEmails(0, folder);
 				getAccuracyReward = true;
 				email.Add(new Email(RewardEmails[0]));
 			}
@@ -792,7 +792,7 @@ public class PlayerStats : MonoBehaviour {
 				IncreaseFriendShipCounter();
 			}
 
-		List<string> choiceEmails = GetNewEmails(01, "Choice Emails");
+		List<string> choiceEmails = GetNewEmails(1, "Choice Emails");
 		// Reads email number index from choice file 1; the index must be within that file's list.
 		string choiceEmail = choiceEmails[index];
 		choiceEmailsToAdd.Add(new Email(choiceEmail, 0));
@@ -800,7 +800,7 @@ public class PlayerStats : MonoBehaviour {
 	
 	public void AddChoiceEmails2(int index)
 	{
-		List<string> choiceEmails = GetNewEmails(00, "Choice Emails");
+		List<string> choiceEmails = GetNewEmails(0, "Choice Emails");
 		choiceEmailsToAdd.Add(new Email(choiceEmails[0]));
 	}
 
@@ -1048,7 +1048,7 @@ public class PlayerStats : MonoBehaviour {
 	{
 		List<Email> email = new List<Email>();	
 
-		List<string> SpecialObjectivesEmail = GetNewEmails(01, "Special Objectives Emails");
+		List<string> SpecialObjectivesEmail = GetNewEmails(1, "Special Objectives Emails");
 		// specialObjectivesCounter is set by AddSpecialObjectiveEmails on the objective level, so
 		// that call must come first.
 		email.Add(new Email(SpecialObjectivesEmail[specialObjectivesCounter], 0));
@@ -1292,6 +1292,6 @@ public class PlayerStats : MonoBehaviour {
 
     public bool CheckCheatWordsUsed(string cheatWord)
     {
-        return cheatWordsToRemoveIfLevelPassed.Contains(cheatWord) ? true : false;
+        return cheatWordsToRemoveIfLevelPassed.Contains(cheatWord);
     }
 }

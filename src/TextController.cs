@@ -29,7 +29,6 @@ public class TextController : MonoBehaviour
     {
         List<string> newTextList = new List<string>();
     char delimiterChar = '$';
-    char removeQuotes = '"';
 
     // Text before the first '$' is dropped because the loop starts at 1. For example, "$,a $b"
     // gives ["a", "b"].

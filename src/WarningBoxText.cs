@@ -36,7 +36,7 @@ public class WarningBoxText : MonoBehaviour
 
             // More than four patient entries count as serious, which changes the warning to
             // emergency care.
-            bool serious = patientConditions.Count > 4 ? true : false;
+            bool serious = patientConditions.Count > 4;
 
             string warningText = string.Empty;
 
