@@ -76,10 +76,10 @@ public class NewShowEmailsOnScreen : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// The welcome count drops only when MarkAsNew returns true.
+	/// The welcome count drops only when MarkAsRead returns true.
 	/// </summary>
 	private void MarkAsRead(Email email) {
-		bool hasBeenRead = GameObject.Find ("Player Stats").GetComponent<PlayerStats> ().MarkAsNew (email);
+		bool hasBeenRead = GameObject.Find ("Player Stats").GetComponent<PlayerStats> ().MarkAsRead (email);
 		if (hasBeenRead) {
 			assignEmails.WriteWelcomeMessage (-1);
 		}

@@ -882,7 +882,7 @@ public class PlayerStats : MonoBehaviour {
 		activeEmails.RemoveAll(x => x.priority == true);
 	}
 
-	public bool MarkAsNew(Email email)
+	public bool MarkAsRead(Email email)
 	{
 		foreach (Email activeEmail in activeEmails)
 		{

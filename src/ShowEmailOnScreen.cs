@@ -95,8 +95,8 @@ public class ShowEmailOnscreen : MonoBehaviour {
 	{
 		GameObject findPlayerStats = GameObject.Find("Player Stats");
 		PlayerStats playerStatsScript = findPlayerStats.GetComponent<PlayerStats>();
-		// Reading an email is recorded through PlayerStats.MarkAsNew.
-		playerStatsScript.MarkAsNew(email);
+		// Reading an email is recorded through PlayerStats.MarkAsRead.
+		playerStatsScript.MarkAsRead(email);
 	}//end markAsRead()
 	
 	//so that we only connect to the sender if we know who you are
